@@ -1,0 +1,18 @@
+using System;
+using Cytelor.UI;
+
+namespace Cytelor.Drawing.GraphicsEditor
+{
+    public class RemoveTextureDisplay: RemoveItemDisplay<String>
+    {
+        protected override void OnItemRemoved(BoardItemEventArgs e)
+        {
+            // A texture item also deletes its file before the base raises the removal.
+            if (e.Item is TextureBoardItem)
+            {
+                ((TextureBoardItem)e.Item).RemoveFromFileSystem();
+            }
+            base.OnItemRemoved(e);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Cytelor.Drawing.GraphicsEditor
+{
+    public class TextureBrushesComboBox : BrushesComboBox
+    {
+        /// <summary>
+        /// Placeholder texture until Image is set.
+        /// </summary>
+        private Image image = new Bitmap(10, 10);
+
+        public Image Image
+        {
+            get { return image; }
+            set
+            {
+                image = value;
+
+                Render();
+                Invalidate();
+            }
+        }
+
+        protected override void FillItems()
+        {
+            Items.AddRange(Enum.GetNames(typeof(WrapMode)));
+            // Removes the fifth name; GetBrushes yields the first four modes in the same order so
+            // items and brushes line up.
+            Items.RemoveAt(4); // Clamp
+        }
+
+        public override IEnumerable<Brush> GetBrushes()
+        {
+            for (int i = 0; i < 4; i++)
+                yield return new TextureBrush(image, (WrapMode)i);
+        }
+    }
+}

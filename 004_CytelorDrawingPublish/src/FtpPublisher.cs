@@ -1,0 +1,300 @@
+using System;
+using System.Net;
+using System.IO;
+
+using System.ComponentModel;
+using System.Windows.Forms;
+using Cytelor.Drawing.Publish.Properties;
+
+namespace Cytelor.Drawing.Publish
+{
+    /// <summary>
+    /// Publishes items by FTP upload, creating image and thumbnail subfolders on the server when
+    /// they are set to be separate.
+    /// </summary>
+    public class FtpPublisher : FilePublisher
+    {
+        public FtpPublisher()
+        {
+            if (Settings.Default.FtpPublisherTarget.Length > 0)
+            {
+                this.target = Settings.Default.FtpPublisherTarget;
+            }
+            this.imagesFolder = Settings.Default.FtpPublisherImagesFolder;
+            this.thumbnailsFolder = Settings.Default.FtpPublisherThumbnailsFolder;
+            this.imagesInSeparateFolder = Settings.Default.FtpPublisherImageInSeparateFolder;
+            // This reads the file system publisher's thumbnails setting, so the two publishers
+            // share that value.
+            this.thumbnailsInSeparateFolder = Settings.Default.FileSystemPublisherThumbnailsInSeparateFolder;
+            this.useCustomCredentials = Settings.Default.FtpPublisherUseCustomCredentials;
+            this.userName = Settings.Default.FtpPublisherUserName;
+            this.useProxy = Settings.Default.FtpPublisherUseProxy;
+            this.proxy = Settings.Default.FtpPublisherProxy;
+        }
+
+        private string userName;
+        private bool useCustomCredentials = true;
+        private bool useProxy;
+        private string proxy;
+
+        public string UserName
+        {
+            get
+            {
+                return this.userName;
+            }
+            set
+            {
+                this.userName = value;
+                OnUserNameChanged(EventArgs.Empty);
+            }
+        }
+        protected virtual void OnUserNameChanged(EventArgs e)
+        {
+            if (this.UserNameChanged != null)
+            {
+                this.UserNameChanged(this, e);
+            }
+        }
+        public event EventHandler UserNameChanged;
+
+        private string password;
+        public string Password
+        {
+            get
+            {
+                return this.password;
+            }
+            set
+            {
+                this.password = value;
+                OnPasswordChanged(EventArgs.Empty);
+            }
+        }
+        protected virtual void OnPasswordChanged(EventArgs e)
+        {
+            if (this.PasswordChanged != null)
+            {
+                this.PasswordChanged(this, e);
+            }
+        }
+        public event EventHandler PasswordChanged;
+
+        public bool UseCustomCredentials
+        {
+            get
+            {
+                return this.useCustomCredentials;
+            }
+            set
+            {
+                this.useCustomCredentials = value;
+                OnUseCustomCredentialsChanged(EventArgs.Empty);
+            }
+        }
+        protected virtual void OnUseCustomCredentialsChanged(EventArgs e)
+        {
+            if (this.UseCustomCredentialsChanged != null)
+            {
+                this.UseCustomCredentialsChanged(this, e);
+            }
+        }
+        public event EventHandler UseCustomCredentialsChanged;
+
+        public bool UseProxy
+        {
+            get
+            {
+                return this.useProxy;
+            }
+            set
+            {
+                this.useProxy = value;
+                OnUseProxyChanged(EventArgs.Empty);
+            }
+        }
+        protected virtual void OnUseProxyChanged(EventArgs e)
+        {
+            if (this.UseProxyChanged != null)
+            {
+                this.UseProxyChanged(this, e);
+            }
+        }
+        public event EventHandler UseProxyChanged;
+
+        public string Proxy
+        {
+            get
+            {
+                return this.proxy;
+            }
+            set
+            {
+                this.proxy = value;
+                OnProxyChanged(EventArgs.Empty);
+            }
+        }
+        protected virtual void OnProxyChanged(EventArgs e)
+        {
+            if (this.ProxyChanged != null)
+            {
+                this.ProxyChanged(this, e);
+            }
+        }
+        public event EventHandler ProxyChanged;
+
+        /// <summary>
+        /// Returns null when the base check fails or the target is not an ftp URI. The request
+        /// built here is never sent; it only carries credentials and proxy for the per-file
+        /// requests.
+        /// </summary>
+        protected override PublisherArguments PreparePublish()
+        {
+            if (base.PreparePublish() == null)
+            {
+                return null;
+            }
+
+            Uri uri = new Uri(this.target);
+            if (uri.Scheme != Uri.UriSchemeFtp)
+            {
+                return null;
+            }
+
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(uri);
+            if (useCustomCredentials)
+            {
+                request.Credentials = new NetworkCredential(userName, password);
+            }
+            else
+            {
+                // Without custom credentials the anonymous login is used.
+                request.Credentials = new NetworkCredential("anonymous", "anonymous");
+            }
+            request.Method = WebRequestMethods.Ftp.UploadFile;
+
+            // Only an http proxy URI is applied; any other proxy value leaves the request's
+            // default proxy.
+            if (useProxy && proxy.Length > 0 && new Uri(proxy).Scheme == Uri.UriSchemeHttp)
+            {
+                request.Proxy = new WebProxy(proxy);
+            }
+
+            Uri imagesFolderUri;
+            if (this.imagesInSeparateFolder)
+            {
+                // The folder name resolves relative to the target URI, so whether it lands inside
+                // the target or beside it depends on the target ending in a slash.
+                imagesFolderUri = new Uri(uri, this.imagesFolder);
+            }
+            else
+            {
+                imagesFolderUri = uri;
+            }
+
+            Uri thumbnailsFolderUri;
+            if (this.thumbnailsInSeparateFolder)
+            {
+                thumbnailsFolderUri = new Uri(uri, this.thumbnailsFolder);
+            }
+            else
+            {
+                thumbnailsFolderUri = uri;
+            }
+
+            // A folder only needs creating when it differs from the target itself.
+            return new FtpPublisherArguments(imagesFolderUri.ToString(), thumbnailsFolderUri.ToString(), items, request, !imagesFolderUri.Equals(uri), !thumbnailsFolderUri.Equals(uri));
+        }
+
+        /// <summary>
+        /// Each item's progress share is 100 divided by the item count, so an empty item list
+        /// divides by zero.
+        /// </summary>
+        protected override void DoPublish(PublisherArguments args, BackgroundWorker worker, DoWorkEventArgs e)
+        {
+            worker.ReportProgress(0, new PublisherState(null, "Preparing copy..."));
+            FtpPublisherArguments a = (FtpPublisherArguments)args;
+            float perFileProgress = 100f / a.Items.Length;
+            float fileProgress = 0f;
+            int copied = 0;
+
+            if (a.CreateImagesFolder)
+            {
+                // Creating a folder that already exists makes GetResponse throw, which ends the
+                // publish.
+                CreateFolder(a.Request, a.ImagesPath);
+            }
+
+            if (a.CreateThumbnailsFolder)
+            {
+                CreateFolder(a.Request, a.ThumbnailsPath);
+            }
+
+            for (int i = 0; i < a.Items.Length; i++)
+            {
+                worker.ReportProgress((int)fileProgress, new PublisherState(a.Items[i], "Copying {0}..."));
+
+                FtpStatusCode fileCopyStatus = CopyItem(a.Items[i], a.Request, new Uri(new Uri(a.ImagesPath), a.Items[i].GetFileName()).ToString());
+                // Only a successful image upload is counted and followed by its thumbnail upload.
+                if ((fileCopyStatus & FtpStatusCode.FileActionOK) != 0)
+                {
+                    copied++;
+                    // Invalid file name characters are trimmed only from the ends of the thumbnail
+                    // name.
+                    if (a.Items[i].HasThumbnail && ((CopyItem(a.Items[i].Thumbnail, a.Request, new Uri(new Uri(a.ThumbnailsPath), a.Items[i].Thumbnail.Name.Trim(Path.GetInvalidFileNameChars())).ToString()) & FtpStatusCode.FileActionOK) != 0))
+                    {
+                        copied++;
+                    }
+                }
+                else
+                {
+                    worker.ReportProgress((int)fileProgress, new PublisherState(a.Items[i], String.Format("File copying failed. Status code '{0}'", fileCopyStatus.ToString())));
+                }
+                fileProgress += perFileProgress;
+            }
+            worker.ReportProgress(100, new PublisherState(null, String.Format("Completed. {0} files copied", copied)));
+        }
+
+        /// <summary>
+        /// Uploads one item in 1024-byte blocks and returns the server status. The source stream
+        /// must report its Length.
+        /// </summary>
+        private FtpStatusCode CopyItem(PublishItem item, FtpWebRequest parent, string url)
+        {
+            byte[] buffer = new byte[1024];
+            int pos = 0;
+            int count = 0;
+
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
+            request.Credentials = parent.Credentials;
+            request.Proxy = parent.Proxy;
+            request.Method = WebRequestMethods.Ftp.UploadFile;
+
+            using (Stream stream = item.GetStream())
+            {
+                using (BinaryWriter writer = new BinaryWriter(request.GetRequestStream()))
+                {
+                    while (pos < stream.Length)
+                    {
+                        count = stream.Read(buffer, 0, 1024);
+                        writer.Write(buffer, 0, count);
+                        pos += count;
+                    }
+                }
+            }
+
+            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+            return response.StatusCode;
+        }
+
+        private FtpStatusCode CreateFolder(FtpWebRequest parent, string url)
+        {
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
+            request.Credentials = parent.Credentials;
+            request.Proxy = parent.Proxy;
+            request.Method = WebRequestMethods.Ftp.MakeDirectory;
+            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+            return response.StatusCode;
+        }
+    }
+}
