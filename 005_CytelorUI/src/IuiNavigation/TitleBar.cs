@@ -563,7 +563,7 @@ namespace Cytelor.UI.IuiNavigation
 			this.clientRight=Width;
 			foreach(NavigationButton button in this.buttons)
 			{
-				if(button.Alignment==NavigationButtonAlignment.Left)
+				if(button.Alignment==NavigationButtonAlignment.Near)
 				{
 					// Left-aligned buttons are packed from the left edge in list order. The others
 					// are packed from the right edge inward, so the first right-aligned button in
