@@ -1,5 +1,4 @@
 using Cytelor.Drawing;
-using Cytelor.Diagnostics;
 using Cytelor.Drawing.Format;
 
 

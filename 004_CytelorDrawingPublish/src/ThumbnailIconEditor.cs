@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Cytelor.Drawing.Diagnostics;
 using Cytelor.UI;
 using Cytelor.Drawing;
 using Cytelor.Drawing.GraphicsEditor;

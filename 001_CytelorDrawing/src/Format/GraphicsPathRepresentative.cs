@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using Cytelor.Serialization;
 using System.Drawing;
-using Cytelor.Reflection;
 using System.Drawing.Drawing2D;
 
 namespace Cytelor.Drawing.Format

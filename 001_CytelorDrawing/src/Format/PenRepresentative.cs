@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Cytelor.Serialization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Cytelor.Drawing.Format;
-using Cytelor.Drawing.Geometry;
 
 namespace Cytelor.Drawing.GraphicsEditor
 {

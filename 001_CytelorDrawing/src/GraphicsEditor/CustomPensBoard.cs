@@ -9,7 +9,6 @@ using Cytelor.Drawing;
 using Cytelor.Drawing.Format;
 using Cytelor.Drawing.Properties;
 using Cytelor.UI;
-using Cytelor.UI.Controls;
 
 namespace Cytelor.Drawing.GraphicsEditor
 {

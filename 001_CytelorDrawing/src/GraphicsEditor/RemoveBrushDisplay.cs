@@ -6,9 +6,7 @@ using System.Drawing.Text;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 
-using Cytelor.Drawing.Resources;
 using Cytelor.Drawing.Format;
-using Cytelor.Drawing.Dialogs;
 using Cytelor.UI;
 using Cytelor.Drawing;
 

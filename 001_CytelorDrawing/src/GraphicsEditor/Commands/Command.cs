@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using Cytelor.Drawing.GraphicsEditor.Commands;
 using Cytelor.UI;
 using System.Windows.Forms;
-using Cytelor.Drawing.GraphicsEditor.Filters;
 using Cytelor.Drawing.Properties;
 
 namespace Cytelor.Drawing.GraphicsEditor.Commands

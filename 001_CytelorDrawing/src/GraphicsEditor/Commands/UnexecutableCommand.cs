@@ -1,4 +1,3 @@
-using Cytelor.Drawing.GraphicsEditor.Items;
 
 namespace Cytelor.Drawing.GraphicsEditor.Commands
 {
