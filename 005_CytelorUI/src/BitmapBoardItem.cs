@@ -24,7 +24,7 @@ namespace Cytelor.UI
 		/// <param name="bmp">Bitmap to show.</param>
 		public BitmapBoardItem(Bitmap bmp)
 		{
-			bitmap = bmp;
+			item = bitmap = bmp;
 		}
 
 		/// <summary>
@@ -34,7 +34,7 @@ namespace Cytelor.UI
 		/// <param name="txt">Text of this item.</param>
 		public BitmapBoardItem(Bitmap bmp, string txt)
 		{
-			bitmap = bmp;
+			item = bitmap = bmp;
 			text = txt;
 		}
 
@@ -48,7 +48,7 @@ namespace Cytelor.UI
 				return bitmap;
 			}
 			set {
-				bitmap = value;
+				item = bitmap = value;
 				OnBitmapChanged(EventArgs.Empty);
 			}
 		}
