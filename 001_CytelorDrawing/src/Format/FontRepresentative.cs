@@ -11,12 +11,13 @@ namespace Cytelor.Drawing.Format
     public class FontRepresentative : IRepresentative<Font>, IDisposable
     {
         /// <summary>
-        /// These three fields are all that is kept of a font, so anything else on the original font
-        /// is not saved.
+        /// These four fields are all that is kept of a font, so anything else on the original font
+        /// is not saved. A file without a unit reads its size as pixels.
         /// </summary>
         private string familyName;
         private float size;
         private FontStyle style;
+        private GraphicsUnit unit = GraphicsUnit.Pixel;
 
         /// <summary>
         /// empty constructor
@@ -34,6 +35,7 @@ namespace Cytelor.Drawing.Format
             // again.
             familyName = obj.FontFamily.Name;
             size = obj.Size;
+            unit = obj.Unit;
             style = obj.Style;
         }
 
@@ -68,14 +70,23 @@ namespace Cytelor.Drawing.Format
         }
 
         /// <summary>
+        /// unit of the size
+        /// </summary>
+        [XmlAttribute()]
+        public GraphicsUnit Unit
+        {
+            get { return unit; }
+            set { unit = value; }
+        }
+
+        /// <summary>
         /// generate an instance of Font represented
         /// </summary>
         /// <returns>instance</returns>
         public Font GenerateOriginal()
         {
-            // The size is always read back as pixels, whatever unit the original font used, so a
-            // 12-point font comes back as a 12-pixel font.
-            return new Font(familyName, size, style, GraphicsUnit.Pixel);
+            // The size is read back in the unit it was saved in.
+            return new Font(familyName, size, style, unit);
         }
 
         #region IDisposable Membres

@@ -93,7 +93,7 @@ namespace Cytelor.Drawing.Format
             // the first two colors are used.
             LinearGradientBrush brush = new LinearGradientBrush(rectangle, linearColors[0].GenerateOriginal(),
                 linearColors[1].GenerateOriginal(), angle);
-            brush.Blend = blend.GenerateOriginal();
+            if (blend.Positions.Length > 1) brush.Blend = blend.GenerateOriginal();
             brush.GammaCorrection = gammaCorrection;
             brush.WrapMode = wrapMode;
             // Records the angle for the new brush, so it can be read back when this brush is

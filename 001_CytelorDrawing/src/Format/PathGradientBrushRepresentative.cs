@@ -20,7 +20,7 @@ namespace Cytelor.Drawing.Format
 		private ColorRepresentative centerColor;
 		private PointF centerPoint;
 		private PointF focusScales;
-		private ColorBlend interpolationColors;
+		private ColorBlendRepresentative interpolationColors;
 		private RectangleF rectangle;
 		private ColorRepresentative[] surroundColors;
 		private WrapMode wrapMode;
@@ -41,8 +41,7 @@ namespace Cytelor.Drawing.Format
 			centerColor = new ColorRepresentative(obj.CenterColor);
 			centerPoint = obj.CenterPoint;
 			focusScales = obj.FocusScales;
-			// ColorBlend is stored as it is rather than through a representative.
-			interpolationColors = obj.InterpolationColors;
+			interpolationColors = new ColorBlendRepresentative(obj.InterpolationColors);
 			surroundColors = ColorRepresentative.GenerateRepresentatives(obj.SurroundColors);
 			wrapMode = obj.WrapMode;
 			// GenerateOriginal rebuilds the path from this rectangle alone.
@@ -101,7 +100,7 @@ namespace Cytelor.Drawing.Format
 		/// <summary>
 		/// Gets or sets the colors and positions to use in interpolating between colors in a blended path.
 		/// </summary>
-		public ColorBlend InterpolationColors
+		public ColorBlendRepresentative InterpolationColors
 		{
 			get { return interpolationColors; }
 			set { interpolationColors = value; }
@@ -162,11 +161,11 @@ namespace Cytelor.Drawing.Format
 			b = new PathGradientBrush(points);
 			// blend and centerColor must be set. An instance made with the parameterless
 			// constructor and never filled throws NullReferenceException here.
-			b.Blend = blend.GenerateOriginal();
+			if (blend.Positions.Length > 1) b.Blend = blend.GenerateOriginal();
 			b.CenterColor = centerColor.GenerateOriginal();
 			b.CenterPoint = centerPoint;
 			b.FocusScales = focusScales;
-			b.InterpolationColors = interpolationColors;
+			if (interpolationColors.Positions.Length > 1) b.InterpolationColors = interpolationColors.GenerateOriginal();
 			b.SurroundColors = ColorRepresentative.GenerateOriginals(surroundColors);
 			b.WrapMode = wrapMode;
 			return b;

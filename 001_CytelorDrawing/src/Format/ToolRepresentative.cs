@@ -107,13 +107,13 @@ namespace Cytelor.Drawing.Format
 
 		protected abstract GraphicsEditor.Tool CreateTool();
 		/// <summary>
-		/// Appearance must be set before loading; it is dereferenced without a null check. The tool
-		/// is moved first, then scaled to width and height.
+		/// A missing Appearance (a group whose members look different saves none) leaves the tool's
+		/// own. The tool is moved first, then scaled to width and height.
 		/// </summary>
 		public virtual GraphicsEditor.Tool GenerateOriginal()
 		{
 			GraphicsEditor.Tool tool = this.CreateTool();
-			tool.Appearance = this.appearance.GenerateOriginal();
+			if (this.appearance != null) tool.Appearance = this.appearance.GenerateOriginal();
 			tool.SimpleMove(this.bounds.X, this.bounds.Y);
 			tool.SimpleScaleTo(this.bounds.Width, this.bounds.Height);
 			tool.Title = this.title;

@@ -60,6 +60,10 @@ namespace Cytelor.Drawing.Format
         [System.Xml.Serialization.XmlArrayItem(ElementName = "Curves", Type = typeof(CurvesToolRepresentative))]
         [System.Xml.Serialization.XmlArrayItem(ElementName = "Rectangle", Type = typeof(RectangleToolRepresentative))]
         [System.Xml.Serialization.XmlArrayItem(ElementName = "Text", Type = typeof(TextToolRepresentative))]
+        [System.Xml.Serialization.XmlArrayItem(ElementName = "Bitmap", Type = typeof(BitmapToolRepresentative))]
+        [System.Xml.Serialization.XmlArrayItem(ElementName = "Ellipse", Type = typeof(EllipseToolRepresentative))]
+        [System.Xml.Serialization.XmlArrayItem(ElementName = "RoundedRectangle", Type = typeof(RoundedRectangleToolRepresentative))]
+        [System.Xml.Serialization.XmlArrayItem(ElementName = "Callout", Type = typeof(CalloutToolRepresentative))]
         public ToolRepresentative[] Tools
         {
             get { return this.tools; }

@@ -100,24 +100,13 @@ namespace Cytelor.Drawing.GraphicsEditor
 		protected void CreateSnapshot()
 		{
 			// Requires a non-null image; the snapshot always has the image's pixel size, not the
-			// bounds' size.
+			// bounds' size. Transparency is left to DrawTool, so a change of it shows at once.
 			snapshot = new Bitmap(image.Width, image.Height);
 			using(Graphics g = Graphics.FromImage(snapshot))
 			{
-				BitmapToolAppearance ap = (BitmapToolAppearance)(this.Appearance);
-				ImageAttributes ia = new ImageAttributes();
-				if(ap.Transparency < 1.0f)
-				{
-					ColorMatrix cm = new ColorMatrix();
-					// Matrix33 scales alpha, so 0.5 halves each pixel's opacity; at 1.0 or above
-					// no matrix is set.
-					cm.Matrix33 = ap.Transparency;
-					ia.SetColorMatrix(cm);
-				}
 				g.DrawImage(image, 
 					new Rectangle(0,0,image.Width,image.Height), 
-					0,0,image.Width, image.Height ,GraphicsUnit.Pixel,
-					ia);
+					0,0,image.Width, image.Height ,GraphicsUnit.Pixel);
 			}
 		}
 		#endregion
@@ -134,8 +123,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 				ia.SetColorMatrix(cm);
 			}
 			// Snapshot must be read before snapshot.Width, since the getter creates the bitmap.
-			// Transparency is applied here on top of the snapshot, so a value of 0.5 gives 0.25
-			// overall opacity.
+			// Transparency is applied here only, so a value of 0.5 gives 0.5 overall opacity.
 			g.DrawImage(Snapshot, System.Drawing.Rectangle.Ceiling(bounds), 
 				0,0, snapshot.Width, snapshot.Height, GraphicsUnit.Pixel, ia);
 		}
@@ -217,6 +205,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 		public override object Clone()
 		{
 			BitmapTool t = (BitmapTool)base.Clone();
+			t.snapshot = null;
 			// Each clone owns a separate image copy, since Dispose disposes the image; this throws
 			// if no image is set.
 			t.Image = (Image)this.image.Clone();

@@ -183,10 +183,12 @@ namespace Cytelor.Drawing.GraphicsEditor
       // paste
       Items[3].Enabled = Items[4].Enabled = layoutMenu.DropDownItems[0].Enabled =
         layoutMenu.DropDownItems[1].Enabled = layoutMenu.DropDownItems[2].Enabled =
-        layoutMenu.DropDownItems[3].Enabled = Items[6].Enabled = Items[7].Enabled =
+        layoutMenu.DropDownItems[3].Enabled = Items[6].Enabled =
         Items[9].Enabled = Items[11].Enabled = Items[12].Enabled = Canvas.SelectionGroup.HasTools;
       // the tools related to selection functionality
-      Items[12].Enabled = Canvas.CachedAppearance != null;
+      Items[7].Enabled = Canvas.HasTools;
+      // select all
+      Items[12].Enabled = Canvas.SelectionGroup.HasTools && Canvas.CachedAppearance != null;
       //paste appearance
       Items[16].Enabled = Canvas.SelectionGroup.ToolsCount == 1 && Canvas.SelectionGroup[0].Editable;
       //edit tool

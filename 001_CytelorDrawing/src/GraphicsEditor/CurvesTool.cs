@@ -17,12 +17,12 @@ namespace Cytelor.Drawing.GraphicsEditor
         }
 
         /// <summary>
-        /// The given path is taken over without a copy. Unlike the property setter, this does not
-        /// update Bounds.
+        /// The given path is taken over without a copy. Bounds follow the path, as with the property
+        /// setter.
         /// </summary>
         public CurvesTool(GraphicsPath path)
         {
-            this.graphicsPath = path;
+            this.GraphicsPath = path;
         }
 
         public GraphicsPath GraphicsPath

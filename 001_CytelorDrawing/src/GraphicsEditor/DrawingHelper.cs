@@ -7,12 +7,12 @@ namespace Cytelor.Drawing.GraphicsEditor
 	public static class DrawingHelper
 	{
 		/// <summary>
-		/// Draws a white silhouette of the bitmap offset down and right by a tenth of its size; for
+		/// Draws a black silhouette of the bitmap offset down and right by a tenth of its size; for
 		/// bounds 100x50 at origin it lands at 10,5.
 		/// </summary>
 		public static void DrawShadow(Graphics g, Bitmap bmp, Rectangle bounds)
 		{
-			Bitmap mask = GetMask(bmp, Color.White);
+			Bitmap mask = GetMask(bmp, Color.Black);
 			g.DrawImage(mask, new Rectangle(bounds.Left + bounds.Width / 10, bounds.Top + bounds.Height / 10, bounds.Width, bounds.Height));
 		}
 

@@ -60,11 +60,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			if ( canvas.IsDataCorrect( drgevent.Data ) ) drgevent.Effect = DragDropEffects.Copy;
 			base.OnDragEnter( drgevent );
 		}
-		/// <summary>
-		/// This handler is not attached in InitializeComponent, so it never runs through the
-		/// designer wiring.
-		/// </summary>
-		private void OnDragOver(object sender, DragEventArgs drgevent) {
+		protected override void OnDragOver( DragEventArgs drgevent ) {
 			if ( canvas.IsDataCorrect( drgevent.Data ) ) drgevent.Effect = DragDropEffects.Copy;
 			base.OnDragOver(drgevent);
 		}
@@ -106,7 +102,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 							hScrollBar.Width = this.Width - VScrollWidth;
 						}
 						else vScrollBar.Height = this.Height;
-						canvasPanel.Width = this.Width - HScrollHeight;
+						canvasPanel.Width = this.Width - VScrollWidth;
 					}
 				}
 				else if ( VScrollVisible ) {

@@ -146,7 +146,7 @@ namespace Cytelor.Drawing.GraphicsEditor
             // 
             this.caption1.ControlToExpand = this.tableLayoutPanel;
             this.caption1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.caption1.DataBindings.Add(new System.Windows.Forms.Binding("Text", global::Cytelor.Drawing.Properties.Settings.Default, "BrushHatchEditorExpanded", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.caption1.DataBindings.Add(new System.Windows.Forms.Binding("Expanded", global::Cytelor.Drawing.Properties.Settings.Default, "BrushHatchEditorExpanded", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.caption1.Dock = System.Windows.Forms.DockStyle.Top;
             this.caption1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
             this.helpProvider.SetHelpString(this.caption1, "Show/Hide Hatch Brush editor");
@@ -155,7 +155,7 @@ namespace Cytelor.Drawing.GraphicsEditor
             this.helpProvider.SetShowHelp(this.caption1, true);
             this.caption1.Size = new System.Drawing.Size(285, 23);
             this.caption1.TabIndex = 7;
-            this.caption1.Text = global::Cytelor.Drawing.Properties.Settings.Default.BrushHatchEditorExpanded;
+            this.caption1.Expanded = global::Cytelor.Drawing.Properties.Settings.Default.BrushHatchEditorExpanded;
             // 
             // HatchBrushEditor
             // 

@@ -8,9 +8,9 @@ namespace Cytelor.Drawing.GraphicsEditor
         protected override void OnItemRemoved(BoardItemEventArgs e)
         {
             // A texture item also deletes its file before the base raises the removal.
-            if (e.Item is TextureBoardItem)
+            if (e.Item.Item is string)
             {
-                ((TextureBoardItem)e.Item).RemoveFromFileSystem();
+                new TextureBoardItem((string)e.Item.Item).RemoveFromFileSystem();
             }
             base.OnItemRemoved(e);
         }

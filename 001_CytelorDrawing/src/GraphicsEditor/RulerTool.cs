@@ -82,8 +82,8 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		}
 		public override void DrawToolColored( Graphics g, Brush brush ) {
 			if ( ( (ShapeToolAppearance) Appearance ).Pen.Width > 0f ) {
-				// The Pen getter's result is disposed when this block ends.
-				using ( Pen p = ( (ShapeToolAppearance) Appearance ).Pen ) {
+				// A copy takes the brush, so the appearance's own pen keeps its brush and stays alive.
+				using ( Pen p = (Pen) ( (ShapeToolAppearance) Appearance ).Pen.Clone() ) {
 					p.Brush = brush;
 					DrawRuler( g, p );
 				}

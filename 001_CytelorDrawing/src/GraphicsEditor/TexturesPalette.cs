@@ -111,6 +111,7 @@ namespace Cytelor.Drawing.GraphicsEditor
                         "Cannot load image",
                         System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Error);
+                    return null;
                 }
                 this.AddPreset(new TextureBoardItem(newPreset));
                 return newPreset;

@@ -1446,7 +1446,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			// Set bounds.
 			base.SimpleScaleTo(sizeX, sizeY);
 			// Set rectangle.
-			Rectangle = new RectangleF(bounds.Left + (rectangle.Left - rect.Left) * scaleX, bounds.Top + (rectangle.Top - rect.Top) * scaleY, rectangle.Right * scaleX - bounds.Left, rectangle.Bottom * scaleY - bounds.Top);
+			Rectangle = new RectangleF(bounds.Left + (rectangle.Left - rect.Left) * scaleX, bounds.Top + (rectangle.Top - rect.Top) * scaleY, rectangle.Width * scaleX, rectangle.Height * scaleY);
 			// Scale each point.
 			for (int i = 0; i < points.Length; i++) {
 				// Points are multiplied in absolute coordinates, with no offset from the bounds

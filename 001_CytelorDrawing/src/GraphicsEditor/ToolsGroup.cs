@@ -32,13 +32,12 @@ namespace Cytelor.Drawing.GraphicsEditor
         }
 
         /// <summary>
-        /// Returns the smallest canvas index among the members, capped at Count - 1. For members at
-        /// canvas indexes 7 and 3 this gives 1, because Count - 1 = 1 is the starting value. An
-        /// empty group gives -1.
+        /// Returns the smallest canvas index among the members. For members at canvas indexes 7 and
+        /// 3 this gives 3. An empty group gives -1.
         /// </summary>
         public int GetLowerToolIndex(Canvas canvas)
         {
-            int lower = tools.Count - 1;
+            int lower = tools.Count == 0 ? -1 : int.MaxValue;
             int index;
             foreach (Tool tool in tools)
             {
@@ -572,7 +571,7 @@ namespace Cytelor.Drawing.GraphicsEditor
         {
             Type t = typeof(T);
             foreach (Tool s in tools)
-                if (t.IsAssignableFrom(s.GetType()) && s.Locked == includingLocked)
+                if (t.IsAssignableFrom(s.GetType()) && (includingLocked || !s.Locked))
                     yield return (T)s;
         }
 
@@ -585,7 +584,7 @@ namespace Cytelor.Drawing.GraphicsEditor
             foreach (Tool s in tools)
                 if (t.IsAssignableFrom(s.GetType()) &&
                     !e.IsAssignableFrom(s.GetType()) &&
-                    s.Locked == includingLocked)
+                    (includingLocked || !s.Locked))
                     yield return (T)s;
         }
 
@@ -674,11 +673,11 @@ namespace Cytelor.Drawing.GraphicsEditor
 
         /// <summary>
         /// Members are cloned one by one, so the copy neither shares members nor the list with this
-        /// group. Other state comes from base.Clone.
+        /// group. Other state comes from MemberwiseClone; each member clone has its own appearance.
         /// </summary>
         public override object Clone()
         {
-            ToolsGroup tg = (ToolsGroup)base.Clone();
+            ToolsGroup tg = (ToolsGroup)MemberwiseClone();
             Tool[] nt = new Tool[ToolsCount];
             for (int i = 0; i < ToolsCount; i++)
                 nt[i] = (Tool)tools[i].Clone();

@@ -1070,7 +1070,7 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
                         // on that tool's size.
                         int rad = Settings.Default.BlurEffectValue;
                         if (Settings.Default.BlurEffectValueType == 1)
-                            rad *= (int)(tool.Bounds.Width + tool.Bounds.Height) / 200;
+                            rad = Math.Max(1, (int)(rad * (tool.Bounds.Width + tool.Bounds.Height) / 200));
                         filter.Weight = rad;
                         // The filter works on a new Bitmap copy, so the tool's current image stays
                         // intact and can be recorded as the undo state.
@@ -1356,8 +1356,8 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
                     {
                         groups.Add(group);
                         owner.SafelyRemove(group);
-                        owner.SafelyAdd(group.EnumerateTools());
-                        tools.AddRange(group.EnumerateTools());
+                        owner.SafelyAdd(group.EnumerateTools(true));
+                        tools.AddRange(group.EnumerateTools(true));
                     }
                     else
                         tools.Add(t);
@@ -1585,7 +1585,7 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
                         // scales with that tool's bounds.
                         short pixel = (short)Settings.Default.PixelateEffectValue;
                         if (Settings.Default.PixelateEffectValueType == 1)
-                            pixel *= (short)((tool.Bounds.Width + tool.Bounds.Height) / 200);
+                            pixel = (short)Math.Max(1, (int)(pixel * (tool.Bounds.Width + tool.Bounds.Height) / 200));
                         filter.Pixel = pixel;
                         images.Add(filter.Apply(new Bitmap(tool.Image)));
                     }

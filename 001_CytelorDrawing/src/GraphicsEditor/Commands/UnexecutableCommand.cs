@@ -28,9 +28,7 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
 		/// make possible undo and redo.
 		/// </summary>
 		public virtual ReverseCommand ReverseCommand {
-			// The property always returns null and never reads the reverseCommand field, so
-			// derived classes that need undo must override it.
-			get { return null; }
+			get { return reverseCommand; }
 		}
 		
 		/// <summary>
