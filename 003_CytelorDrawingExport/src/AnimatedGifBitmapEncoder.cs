@@ -95,9 +95,9 @@ namespace Cytelor.Drawing.Export
             controlBytes[1] = 0xF9;
             controlBytes[2] = 0x04;
             controlBytes[3] = 0x9;
-            controlBytes[4] = 127;
+            controlBytes[4] = (byte)((delayTime / 10) & 0xFF);
 
-            controlBytes[5] = 0x0;
+            controlBytes[5] = (byte)((delayTime / 10) >> 8);
             controlBytes[6] = 0x0;
             controlBytes[7] = 0x0;
 
@@ -126,7 +126,7 @@ namespace Cytelor.Drawing.Export
 
                 writer.Write(block, 789, block.Length - 790);
 
-                if (i == bitmaps.Length - 1)
+                if (i == images.Length - 1)
                 {
                     // Trailer byte 0x3B, written once after the last frame.
                     writer.Write((byte)0x3b);

@@ -97,7 +97,7 @@ namespace Cytelor.Drawing.Export
 			// 
 			this.navigationBar.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.navigationBar.HomeButtonVisible = true;
-			this.navigationBar.Labels = Cytelor.UI.IuiNavigation.NavigationButtonLabels.Forward;
+			this.navigationBar.Labels = Cytelor.UI.IuiNavigation.NavigationButtonLabels.Edge;
 			this.navigationBar.Location = new System.Drawing.Point(4, 3);
 			this.navigationBar.Name = "navigationBar";
 			this.navigationBar.Size = new System.Drawing.Size(379, 36);
