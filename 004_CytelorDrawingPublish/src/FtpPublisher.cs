@@ -23,9 +23,7 @@ namespace Cytelor.Drawing.Publish
             this.imagesFolder = Settings.Default.FtpPublisherImagesFolder;
             this.thumbnailsFolder = Settings.Default.FtpPublisherThumbnailsFolder;
             this.imagesInSeparateFolder = Settings.Default.FtpPublisherImageInSeparateFolder;
-            // This reads the file system publisher's thumbnails setting, so the two publishers
-            // share that value.
-            this.thumbnailsInSeparateFolder = Settings.Default.FileSystemPublisherThumbnailsInSeparateFolder;
+            this.thumbnailsInSeparateFolder = Settings.Default.FtpPublisherThumbnailsInSeparateFolder;
             this.useCustomCredentials = Settings.Default.FtpPublisherUseCustomCredentials;
             this.userName = Settings.Default.FtpPublisherUserName;
             this.useProxy = Settings.Default.FtpPublisherUseProxy;
@@ -184,8 +182,9 @@ namespace Cytelor.Drawing.Publish
             if (this.imagesInSeparateFolder)
             {
                 // The folder name resolves relative to the target URI, so whether it lands inside
-                // the target or beside it depends on the target ending in a slash.
-                imagesFolderUri = new Uri(uri, this.imagesFolder);
+                // the target or beside it depends on the target ending in a slash. The trailing
+                // slash makes file names resolve inside the folder.
+                imagesFolderUri = new Uri(uri, this.imagesFolder + "/");
             }
             else
             {
@@ -195,7 +194,7 @@ namespace Cytelor.Drawing.Publish
             Uri thumbnailsFolderUri;
             if (this.thumbnailsInSeparateFolder)
             {
-                thumbnailsFolderUri = new Uri(uri, this.thumbnailsFolder);
+                thumbnailsFolderUri = new Uri(uri, this.thumbnailsFolder + "/");
             }
             else
             {
@@ -232,16 +231,16 @@ namespace Cytelor.Drawing.Publish
 
             for (int i = 0; i < a.Items.Length; i++)
             {
-                worker.ReportProgress((int)fileProgress, new PublisherState(a.Items[i], "Copying {0}..."));
+                worker.ReportProgress((int)fileProgress, new PublisherState(a.Items[i], String.Format("Copying {0}...", a.Items[i].GetFileName())));
 
                 FtpStatusCode fileCopyStatus = CopyItem(a.Items[i], a.Request, new Uri(new Uri(a.ImagesPath), a.Items[i].GetFileName()).ToString());
                 // Only a successful image upload is counted and followed by its thumbnail upload.
-                if ((fileCopyStatus & FtpStatusCode.FileActionOK) != 0)
+                if (IsCompleted(fileCopyStatus))
                 {
                     copied++;
                     // Invalid file name characters are trimmed only from the ends of the thumbnail
                     // name.
-                    if (a.Items[i].HasThumbnail && ((CopyItem(a.Items[i].Thumbnail, a.Request, new Uri(new Uri(a.ThumbnailsPath), a.Items[i].Thumbnail.Name.Trim(Path.GetInvalidFileNameChars())).ToString()) & FtpStatusCode.FileActionOK) != 0))
+                    if (a.Items[i].HasThumbnail && IsCompleted(CopyItem(a.Items[i].Thumbnail, a.Request, new Uri(new Uri(a.ThumbnailsPath), a.Items[i].Thumbnail.GetFileName()).ToString())))
                     {
                         copied++;
                     }
@@ -285,6 +284,14 @@ namespace Cytelor.Drawing.Publish
 
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
             return response.StatusCode;
+        }
+
+        /// <summary>
+        /// A 2xx reply (such as 226 after an upload or 250) means the server completed the action.
+        /// </summary>
+        private static bool IsCompleted(FtpStatusCode status)
+        {
+            return (int)status >= 200 && (int)status < 300;
         }
 
         private FtpStatusCode CreateFolder(FtpWebRequest parent, string url)

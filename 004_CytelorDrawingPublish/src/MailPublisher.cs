@@ -327,7 +327,7 @@ namespace Cytelor.Drawing.Publish
             {
                 // The progress value is the one reached before this item, so the first item
                 // reports 0.
-                worker.ReportProgress((int)progressPercentage, new PublisherState(mail.Items[i], "Adding attachment {0}..."));
+                worker.ReportProgress((int)progressPercentage, new PublisherState(mail.Items[i], string.Format("Adding attachment {0}...", mail.Items[i].GetFileName())));
 
                 AddAttachment(mail.Items[i], mail.Message);
                 // Only main images are counted; thumbnails do not raise the total shown at the
@@ -354,14 +354,14 @@ namespace Cytelor.Drawing.Publish
         }
 
         /// <summary>
-        /// The attachment name is the item's file name plus the encoder's extension, such as
-        /// "photo" and "jpg" giving "photo.jpg".
+        /// The attachment name is the item's file name, which already ends in the encoder's
+        /// extension, such as "photo.jpg".
         /// </summary>
         private static void AddAttachment(PublishItem item, MailMessage message)
         {
             // The stream is read when the message is sent, so it must stay open until Send
             // returns.
-            Attachment attachment = new Attachment(item.GetStream(), item.GetFileName() + "." + item.Encoder.Extension);
+            Attachment attachment = new Attachment(item.GetStream(), item.GetFileName());
             ContentDisposition disposition = attachment.ContentDisposition;
 
             // All three dates get one timestamp, taken when the attachment is built rather than

@@ -20,22 +20,12 @@ namespace Cytelor.Drawing.Publish
         {
             hostValidator.Criteria = delegate(TextBox e)
             {
-                // An empty host is rejected before parsing, because new Uri throws on an empty
-                // string.
+                // An empty host is rejected before the check.
                 if (hostTextBox.Text.Length == 0)
                     return false;
-                // The host must parse as an absolute URI; new Uri throws UriFormatException for a
-                // bare name with no scheme, and that case returns false instead of escaping.
-                Uri uri = null;
-                try
-                {
-                    uri = new Uri(hostTextBox.Text);
-                }
-                catch (UriFormatException)
-                {
-                    return false;
-                }
-                return uri.IsWellFormedOriginalString();
+                // The host must be a valid DNS name or IP address, such as "smtp.example.com" or
+                // "127.0.0.1"; a URI with a scheme is not a host name.
+                return Uri.CheckHostName(hostTextBox.Text) != UriHostNameType.Unknown;
             };
             portValidator.Criteria = delegate(TextBox e)
             {
@@ -575,6 +565,7 @@ namespace Cytelor.Drawing.Publish
             this.includeThumbnailsCheckBox.TabIndex = 17;
             this.includeThumbnailsCheckBox.Text = "Include thumbnails";
             this.includeThumbnailsCheckBox.UseVisualStyleBackColor = true;
+            this.includeThumbnailsCheckBox.CheckedChanged += new System.EventHandler(this.includeThumbnailsCheckBox_CheckedChanged);
             // 
             // fromTextBox
             // 
@@ -601,6 +592,7 @@ namespace Cytelor.Drawing.Publish
             this.helpProvider.SetShowHelp(this.bodyTextBox, true);
             this.bodyTextBox.Size = new System.Drawing.Size(255, 69);
             this.bodyTextBox.TabIndex = 16;
+            this.bodyTextBox.TextChanged += new System.EventHandler(this.bodyTextBox_TextChanged);
             // 
             // toLabel
             // 
@@ -656,6 +648,7 @@ namespace Cytelor.Drawing.Publish
             this.fromValidator.Size = new System.Drawing.Size(19, 18);
             this.fromValidator.TabIndex = 18;
             this.fromValidator.Text = "requiredFieldTextBoxValidator1";
+            this.fromValidator.WasValidated += new System.EventHandler(this.fromValidator_WasValidated);
             // 
             // toValidator
             // 
@@ -667,6 +660,7 @@ namespace Cytelor.Drawing.Publish
             this.toValidator.Size = new System.Drawing.Size(19, 18);
             this.toValidator.TabIndex = 19;
             this.toValidator.Text = "requiredFieldTextBoxValidator2";
+            this.toValidator.WasValidated += new System.EventHandler(this.toValidator_WasValidated);
             // 
             // subjectValidator
             // 
@@ -678,6 +672,7 @@ namespace Cytelor.Drawing.Publish
             this.subjectValidator.Size = new System.Drawing.Size(19, 18);
             this.subjectValidator.TabIndex = 20;
             this.subjectValidator.Text = "requiredFieldTextBoxValidator3";
+            this.subjectValidator.WasValidated += new System.EventHandler(this.subjectValidator_WasValidated);
             // 
             // captionControl1
             // 

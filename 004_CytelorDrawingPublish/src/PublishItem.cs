@@ -95,10 +95,10 @@ namespace Cytelor.Drawing.Publish
             }
             set 
             {
-                // Reads the field rather than the property, so a set before any get finds no
-                // thumbnail to take the encoder from. The old thumbnail's encoder is carried over
-                // to the new one, and the new one is tied to this item's formatted name.
-                DrawingEncoder e = thumbnail.Encoder;
+                // Reads the property, so a set before any get takes the encoder of a fresh
+                // thumbnail. The old thumbnail's encoder is carried over to the new one, and the
+                // new one is tied to this item's formatted name.
+                DrawingEncoder e = Thumbnail.Encoder;
                 thumbnail = value;
                 thumbnail.ParentName = formattedName;
                 thumbnail.Encoder = e;

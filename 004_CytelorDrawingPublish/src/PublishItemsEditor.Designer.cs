@@ -434,6 +434,7 @@ namespace Cytelor.Drawing.Publish
             this.checkedItemsValidator.Name = "checkedItemsValidator";
             this.checkedItemsValidator.Size = new System.Drawing.Size(18, 24);
             this.checkedItemsValidator.TabIndex = 7;
+            this.checkedItemsValidator.IsValidChanged += new System.EventHandler(this.checkedItemsValidator_IsValidChanged);
             // 
             // captionControl2
             // 

@@ -118,16 +118,16 @@ namespace Cytelor.Drawing.Publish
         }
 
         private void FillListView() {
-            checkedList.Items.Clear();
-
             // Repopulating the list would otherwise fire the selection and check handlers for each
             // added row.
             safeAction = true;
 
             int selectedIndex = -1;
-            if (checkedList.SelectedIndex > 0) {
+            if (checkedList.SelectedIndex >= 0) {
                 selectedIndex = checkedList.SelectedIndex;
             }
+
+            checkedList.Items.Clear();
 
             checkedList.SuspendLayout();
             for (int i = 0; i < drawings.Length; i++) {
@@ -143,7 +143,7 @@ namespace Cytelor.Drawing.Publish
 
             safeAction = false;
 
-            if (selectedIndex == -1 && checkedList.SelectedIndex > 0) {
+            if (selectedIndex == -1 && checkedList.SelectedIndex < 0 && checkedList.Items.Count > 0) {
                 checkedList.SelectedIndex = 0;
             }
         }

@@ -43,7 +43,7 @@ namespace Cytelor.Drawing.Publish
             // 
             // alignmentControl
             // 
-            this.alignmentControl.Alignment = Cytelor.Drawing.GraphicsEditor.Alignment.MiddleCenter;
+            this.alignmentControl.Alignment = Cytelor.Drawing.GraphicsEditor.Alignment.Center;
             this.alignmentControl.Dock = System.Windows.Forms.DockStyle.Top;
             this.helpProvider.SetHelpString(this.alignmentControl, "Icon alignment on thumbnail");
             this.alignmentControl.Location = new System.Drawing.Point(0, 230);
@@ -170,16 +170,16 @@ namespace Cytelor.Drawing.Publish
             set { alignmentControl.Alignment = value; }
         }
         /// <summary>
-        /// The designer persists the alignment only when it differs from MiddleCenter, which
+        /// The designer persists the alignment only when it differs from Center, which
         /// matches the default set in InitializeComponent.
         /// </summary>
         private bool ShouldSerializeIconAlignment()
         {
-            return IconAlignment != Alignment.MiddleCenter; 
+            return IconAlignment != Alignment.Center; 
         }
         private void ResetIconAlignment()
         {
-            IconAlignment = Alignment.MiddleCenter;
+            IconAlignment = Alignment.Center;
         }
         public event EventHandler IconAlignmentChanged;
         protected virtual void OnIconAlignmentChanged(EventArgs e)

@@ -685,5 +685,17 @@ namespace Cytelor.Drawing.Publish.Properties
 				this["ThumbnailFitTypeEditorExpanded"] = value;
 			}
 		}
+		
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Icons")]
+		public string ThumbnailIconsPresetsDirectory {
+			get {
+				return ((string)(this["ThumbnailIconsPresetsDirectory"]));
+			}
+			set {
+				this["ThumbnailIconsPresetsDirectory"] = value;
+			}
+		}
 	}
 }
