@@ -322,7 +322,7 @@ namespace Cytelor.Drawing.Capture
             background.SimpleMove(0, 0);
             background.SimpleScaleTo(size.Width, size.Height);
             background.Locked = true;
-            background.Dock = ToolDockStyle.All;
+            background.Dock = ToolDockStyle.Fill;
             ShapeToolAppearance appearance = (ShapeToolAppearance)background.Appearance;
             appearance.Brush = new SolidBrush(backgroundColor);
             appearance.Pen.Width = 0;
@@ -348,6 +348,7 @@ namespace Cytelor.Drawing.Capture
         public static FileDrawing BuildDrawing(Bitmap bmp, float transparency, string title)
         {
             BitmapTool bmpTool = new BitmapTool();
+            ((BitmapToolAppearance)bmpTool.Appearance).Transparency = transparency;
             bmpTool.Image = bmp;
             bmpTool.FitToImage();
             bmpTool.SimpleMove(0, 0);

@@ -82,7 +82,7 @@ namespace Cytelor.Drawing.Capture
             if (selectedBrowser == null)
                 return new FileDrawing[] { };
             List<FileDrawing> drawings = new List<FileDrawing>(base.Capture());
-            drawings.Add(Capturer.BuildDrawing( CaptureBrowser(selectedBrowser), string.Format("{0} at {1}", selectedBrowser.LocationName, string.Empty)));
+            drawings.Add(Capturer.BuildDrawing( CaptureBrowser(selectedBrowser), string.Format("{0} at {1}", selectedBrowser.LocationName, selectedBrowser.LocationURL)));
             return drawings.ToArray();
         }
     }

@@ -62,6 +62,7 @@ namespace Cytelor.Drawing.Capture {
 			this.helpProvider.SetShowHelp(this.windowComboBox, true);
 			this.windowComboBox.Size = new System.Drawing.Size(347, 21);
 			this.windowComboBox.TabIndex = 1;
+			this.windowComboBox.SelectedIndexChanged += new System.EventHandler(this.windowComboBox_SelectedIndexChanged);
 			// 
 			// refreshLinkLabel
 			// 

@@ -170,7 +170,7 @@ namespace Cytelor.Drawing.Capture
                 Rectangle bounds = workingAreaOnly ? screen.WorkingArea : screen.Bounds;
                 // If screens overlap, the last matching screen wins; with WorkingAreaOnly, a
                 // pointer over a taskbar matches no screen and no cursor is added.
-                if (ShowCursor && bounds.Contains(Cursor.Position))
+                if (ShowCursor && CursorOnNewLayer && bounds.Contains(Cursor.Position))
                 {
                     cursorScreenNumber = i;
                     cursorPosition = new Point(Cursor.Position.X - bounds.X, Cursor.Position.Y - bounds.Y);
@@ -208,7 +208,7 @@ namespace Cytelor.Drawing.Capture
                         // The layer order matches Screen.AllScreens, so index i names the same
                         // screen whose bitmap was captured.
                         tool.Title = Screen.AllScreens[i].DeviceName;
-                        tool.Appearance.Transparency = transparency;
+                        ((BitmapToolAppearance)tool.Appearance).Transparency = transparency;
 
                         tools.Add(tool);
 
@@ -250,7 +250,7 @@ namespace Cytelor.Drawing.Capture
                         tool.FitToImage();
                         tool.SimpleMove(0, heightMove);
                         tool.Title = Screen.AllScreens[i].DeviceName;
-                        tool.Appearance.Transparency = transparency;
+                        ((BitmapToolAppearance)tool.Appearance).Transparency = transparency;
                         toolsList.Add(tool);
 
                         heightMove += bitmaps[i].Height;
@@ -292,7 +292,7 @@ namespace Cytelor.Drawing.Capture
                         tool.FitToImage();
                         tool.SimpleMove(widthMove, heightMove);
                         tool.Title = Screen.AllScreens[i].DeviceName;
-                        tool.Appearance.Transparency = transparency;
+                        ((BitmapToolAppearance)tool.Appearance).Transparency = transparency;
                         toolsList.Add(tool);
 
                         // The offset grows after the layer is placed, so the first screen sits at

@@ -51,7 +51,7 @@ namespace Cytelor.Drawing.Capture
         {
             if (Cursor != null)
             {
-                Bitmap image = new Bitmap(Cursor.Size.Width, Cursor.Size.Height);
+                Bitmap image = new Bitmap(size.Width, size.Height);
                 using (Graphics gr = Graphics.FromImage(image))
                 {
                     // High-quality interpolation affects how the pointer looks when it is scaled.
@@ -73,15 +73,24 @@ namespace Cytelor.Drawing.Capture
         {
             if (Cursor != null)
             {
-                Bitmap image = new Bitmap(Cursor.Size.Width, Cursor.Size.Height);
+                Bitmap image = new Bitmap(SizeOf(Cursor).Width, SizeOf(Cursor).Height);
                 using (Graphics gr = Graphics.FromImage(image))
                 {
                     gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
-                    Cursor.Draw(gr, new Rectangle(0, 0, Cursor.Size.Width, Cursor.Size.Height));
+                    Cursor.Draw(gr, new Rectangle(0, 0, image.Width, image.Height));
                 }
                 return image;
             }
-            return new Bitmap(Cursor.Current.Size.Width, Cursor.Current.Size.Height);
+            return new Bitmap(SizeOf(Cursor.Current).Width, SizeOf(Cursor.Current).Height);
+        }
+
+        /// <summary>
+        /// The cursor's size, or the system cursor size where the platform reports none (Mono
+        /// gives the stock cursors a size of 0x0, which no bitmap can have).
+        /// </summary>
+        private static Size SizeOf(Cursor cursor)
+        {
+            return cursor.Size.IsEmpty ? SystemInformation.CursorSize : cursor.Size;
         }
 
         /// <summary>

@@ -55,8 +55,8 @@ namespace Cytelor.Drawing.Tests
 
             // A string of another shape is refused with a FormatException, which the custom
             // boards catch and skip.
-            Assert.Throws<FormatException>(() => BrushBoardItem.BrushFromString("X,1"));
-            Assert.Throws<FormatException>(() => BrushBoardItem.BrushFromString("L,FF000000"));
+            Assert.Throws<FormatException>(() => BrushBoardItem.BrushFromString("X;1"));
+            Assert.Throws<FormatException>(() => BrushBoardItem.BrushFromString("L;255,0,0,0"));
             Assert.Throws<FormatException>(() => ColorBoardItem.ColorFromString("nonsense"));
         }
 
@@ -108,12 +108,16 @@ namespace Cytelor.Drawing.Tests
                 // Outside the line the hue is clamped, not wrapped or thrown.
                 Assert.Equal(line.GetValue(360).ToArgb(), line.GetValue(1000).ToArgb());
 
-                // The area keeps the colour set on it and a new hue re-tints it at the same
-                // saturation and brightness.
-                area.Size = new Size(100, 100);
+                // A new hue only re-tints the area; a click picks saturation (across) and
+                // brightness (down) of that hue.
+                area.Size = new Size(101, 101);
                 area.SetColor(Color.FromArgb(128, 0, 0));
                 area.MainColor = Color.Lime;
+                Assert.Equal(Color.FromArgb(128, 0, 0).ToArgb(), area.Color.ToArgb());
+                Mouse(area, "OnMouseDown", 100, 50);
                 Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), area.Color.ToArgb());
+                Mouse(area, "OnMouseDown", 0, 0);
+                Assert.Equal(Color.White.ToArgb(), area.Color.ToArgb());
             }
         }
 

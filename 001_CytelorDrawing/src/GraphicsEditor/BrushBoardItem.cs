@@ -33,11 +33,11 @@ namespace Cytelor.Drawing.GraphicsEditor
 		}
 
 		/// <summary>
-		/// Kind letter and fields joined by commas, never a colon, because PenToString joins the
-		/// brush string with colons. Colours are ColorCombo.FormatColor hex, numbers invariant:
-		/// "S,color"; "L,color1,color2,angle,x,y,width,height" (angle from the BrushesHelper cache);
-		/// "P,centerColor,surroundColor,x,y,width,height"; "H,style,foreColor,backColor";
-		/// "T,wrapMode,base64 PNG of the image".
+		/// Kind letter, ';', then fields joined by commas, never a colon, because PenToString joins
+		/// the brush string with colons. A colour is four fields A,R,G,B, numbers are invariant:
+		/// "S;color" (e.g. "S;255,255,255,255"); "L;color1,color2,angle,x,y,width,height" (angle
+		/// from the BrushesHelper cache); "P;centerColor,surroundColor,x,y,width,height";
+		/// "H;style,foreColor,backColor"; "T;wrapMode,base64 PNG of the image".
 		/// </summary>
 		public static string BrushToString(Brush brush)
 		{
@@ -45,15 +45,15 @@ namespace Cytelor.Drawing.GraphicsEditor
 
 			if (brush is SolidBrush)
 			{
-				return "S," + ColorCombo.FormatColor(((SolidBrush)brush).Color);
+				return "S;" + FormatColor(((SolidBrush)brush).Color);
 			}
 			if (brush is LinearGradientBrush)
 			{
 				LinearGradientBrush lb = (LinearGradientBrush)brush;
 				RectangleF r = lb.Rectangle;
-				return String.Format(inv, "L,{0},{1},{2},{3},{4},{5},{6}",
-									ColorCombo.FormatColor(lb.LinearColors[0]),
-									ColorCombo.FormatColor(lb.LinearColors[1]),
+				return String.Format(inv, "L;{0},{1},{2},{3},{4},{5},{6}",
+									FormatColor(lb.LinearColors[0]),
+									FormatColor(lb.LinearColors[1]),
 									BrushesHelper.GetBrushAngle(lb),
 									r.X, r.Y, r.Width, r.Height);
 			}
@@ -61,18 +61,18 @@ namespace Cytelor.Drawing.GraphicsEditor
 			{
 				PathGradientBrush pb = (PathGradientBrush)brush;
 				RectangleF r = pb.Rectangle;
-				return String.Format(inv, "P,{0},{1},{2},{3},{4},{5}",
-									ColorCombo.FormatColor(pb.CenterColor),
-									ColorCombo.FormatColor(pb.SurroundColors[0]),
+				return String.Format(inv, "P;{0},{1},{2},{3},{4},{5}",
+									FormatColor(pb.CenterColor),
+									FormatColor(pb.SurroundColors[0]),
 									r.X, r.Y, r.Width, r.Height);
 			}
 			if (brush is HatchBrush)
 			{
 				HatchBrush hb = (HatchBrush)brush;
-				return String.Format(inv, "H,{0},{1},{2}",
+				return String.Format(inv, "H;{0},{1},{2}",
 									(int)hb.HatchStyle,
-									ColorCombo.FormatColor(hb.ForegroundColor),
-									ColorCombo.FormatColor(hb.BackgroundColor));
+									FormatColor(hb.ForegroundColor),
+									FormatColor(hb.BackgroundColor));
 			}
 			if (brush is TextureBrush)
 			{
@@ -80,15 +80,28 @@ namespace Cytelor.Drawing.GraphicsEditor
 				using (MemoryStream ms = new MemoryStream())
 				{
 					tb.Image.Save(ms, ImageFormat.Png);
-					return String.Format(inv, "T,{0},{1}", (int)tb.WrapMode, Convert.ToBase64String(ms.ToArray()));
+					return String.Format(inv, "T;{0},{1}", (int)tb.WrapMode, Convert.ToBase64String(ms.ToArray()));
 				}
 			}
 			throw new ArgumentException("Unsupported brush type", "brush");
 		}
 
-		static Color ParseColor(string s)
+		static string FormatColor(Color c)
 		{
-			return ColorCombo.ParseColor(s, Color.Empty, true);
+			return String.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", c.A, c.R, c.G, c.B);
+		}
+
+		/// <summary>
+		/// The colour whose four A,R,G,B fields start at index i.
+		/// </summary>
+		static Color ParseColor(string[] f, int i)
+		{
+			return Color.FromArgb(ParseInt(f[i]), ParseInt(f[i + 1]), ParseInt(f[i + 2]), ParseInt(f[i + 3]));
+		}
+
+		static int ParseInt(string s)
+		{
+			return Int32.Parse(s, CultureInfo.InvariantCulture);
 		}
 
 		static float ParseFloat(string s)
@@ -106,24 +119,25 @@ namespace Cytelor.Drawing.GraphicsEditor
 			if (s == null)
 				throw new ArgumentNullException("s");
 
-			string[] parts = s.Split(',');
+			int sep = s.IndexOf(';');
+			string[] f = s.Substring(sep + 1).Split(',');
 			try
 			{
-				switch (parts[0])
+				switch (sep == 1 ? s[0] : ' ')
 				{
-					case "S":
-						return new SolidBrush(ParseColor(parts[1]));
-					case "L":
+					case 'S':
+						return new SolidBrush(ParseColor(f, 0));
+					case 'L':
 						{
-							float angle = ParseFloat(parts[3]);
-							RectangleF r = new RectangleF(ParseFloat(parts[4]), ParseFloat(parts[5]), ParseFloat(parts[6]), ParseFloat(parts[7]));
-							LinearGradientBrush lb = new LinearGradientBrush(r, ParseColor(parts[1]), ParseColor(parts[2]), angle);
+							float angle = ParseFloat(f[8]);
+							RectangleF r = new RectangleF(ParseFloat(f[9]), ParseFloat(f[10]), ParseFloat(f[11]), ParseFloat(f[12]));
+							LinearGradientBrush lb = new LinearGradientBrush(r, ParseColor(f, 0), ParseColor(f, 4), angle);
 							BrushesHelper.AddBrushAngle(lb, angle);
 							return lb;
 						}
-					case "P":
+					case 'P':
 						{
-							RectangleF r = new RectangleF(ParseFloat(parts[3]), ParseFloat(parts[4]), ParseFloat(parts[5]), ParseFloat(parts[6]));
+							RectangleF r = new RectangleF(ParseFloat(f[8]), ParseFloat(f[9]), ParseFloat(f[10]), ParseFloat(f[11]));
 							// The same closed rectangle outline that BrushesHelper.ScaleGradientBrush
 							// builds.
 							PointF[] pp = new PointF[5];
@@ -134,20 +148,20 @@ namespace Cytelor.Drawing.GraphicsEditor
 							pp[4] = r.Location;
 							PathGradientBrush pb = new PathGradientBrush(pp);
 							pb.CenterPoint = new PointF(r.X + r.Width / 2, r.Y + r.Height / 2);
-							pb.CenterColor = ParseColor(parts[1]);
-							pb.SurroundColors = new Color[] { ParseColor(parts[2]) };
+							pb.CenterColor = ParseColor(f, 0);
+							pb.SurroundColors = new Color[] { ParseColor(f, 4) };
 							return pb;
 						}
-					case "H":
-						return new HatchBrush((HatchStyle)Int32.Parse(parts[1], CultureInfo.InvariantCulture), ParseColor(parts[2]), ParseColor(parts[3]));
-					case "T":
+					case 'H':
+						return new HatchBrush((HatchStyle)ParseInt(f[0]), ParseColor(f, 1), ParseColor(f, 5));
+					case 'T':
 						{
-							byte[] data = Convert.FromBase64String(parts[2]);
+							byte[] data = Convert.FromBase64String(f[1]);
 							// The bitmap is copied out of the stream so the stream can be closed.
 							using (MemoryStream ms = new MemoryStream(data))
 							using (Image image = Image.FromStream(ms))
 							{
-								return new TextureBrush(new Bitmap(image), (WrapMode)Int32.Parse(parts[1], CultureInfo.InvariantCulture));
+								return new TextureBrush(new Bitmap(image), (WrapMode)ParseInt(f[0]));
 							}
 						}
 				}
