@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Cytelor.UI;
 using Cytelor.Drawing.Format;
@@ -21,6 +22,7 @@ namespace Cytelor
 		private const string DrawingFilter = "Drawings (*.cyd)|*.cyd|All files (*.*)|*.*";
 		private DockerForm appearanceDocker = new DockerForm();
 		private Tool[] appearanceTools = new Tool[0];
+		private bool updatingDocker;
 		private ScreenCapturer screenCapturer = new ScreenCapturer();
 		private CustomCapturer regionCapturer = new CustomCapturer();
 		private WindowCapturer windowCapturer = new WindowCapturer();
@@ -152,7 +154,7 @@ namespace Cytelor
 		public GraphicsEditor OpenDocument(FileCanvas page, FileDrawingInformation information)
 		{
 			DrawingForm form = new DrawingForm();
-			form.Text = page.Title;
+			form.Text = String.IsNullOrEmpty(page.Title) ? "Drawing " + ++untitled : page.Title;
 			form.Information = information;
 			form.MdiParent = this;
 			form.Size = new Size(680, 540);
@@ -177,7 +179,6 @@ namespace Cytelor
 		public GraphicsEditor NewDocument()
 		{
 			FileCanvas page = new FileCanvas();
-			page.Title = "Drawing " + ++untitled;
 			page.Size = new Size(640, 480);
 			page.Tools = new ToolRepresentative[0];
 			return OpenDocument(page, new FileDrawingInformation());
@@ -390,32 +391,32 @@ namespace Cytelor
 		#region Appearance docker
 
 		/// <summary>
-		/// Shows the appearance editor of the selected tools; its changes are applied to them
-		/// through ChangeToolAppearance, so they can be undone.
+		/// Shows the appearance editor of the selected tools when the selection changes; its
+		/// changes are applied to them through ChangeToolAppearance, so they can be undone.
 		/// </summary>
 		private void UpdateAppearanceDocker()
 		{
 			GraphicsEditor editor = ActiveEditor;
 			Tool[] tools = editor == null ? new Tool[0] : editor.Canvas.SelectionGroup.GetTools<Tool>();
-			if (tools.Length == 0) {
-				appearanceDocker.Controls.Clear();
-				appearanceTools = tools;
-				return;
-			}
-			ToolAppearanceEditor appearanceEditor = ((ToolAppearance)tools[0].Appearance.Clone()).GetEditor();
+			// Cloning an appearance and handing it to the editor redraws the tools, which comes
+			// back here through CanvasChanged.
+			if (updatingDocker || tools.SequenceEqual(appearanceTools)) return;
+			updatingDocker = true;
 			appearanceTools = tools;
-			if (!appearanceDocker.Controls.Contains(appearanceEditor)) {
-				appearanceDocker.Controls.Clear();
+			appearanceDocker.Controls.Clear();
+			if (tools.Length > 0) {
+				ToolAppearanceEditor appearanceEditor = ((ToolAppearance)tools[0].Appearance.Clone()).GetEditor();
 				appearanceEditor.Dock = DockStyle.Fill;
 				appearanceEditor.AppearanceChanged -= appearanceEditor_AppearanceChanged;
 				appearanceEditor.AppearanceChanged += appearanceEditor_AppearanceChanged;
 				appearanceDocker.Controls.Add(appearanceEditor);
 			}
+			updatingDocker = false;
 		}
 
 		private void appearanceEditor_AppearanceChanged(object sender, EventArgs e)
 		{
-			if (appearanceTools.Length > 0) {
+			if (!updatingDocker && appearanceTools.Length > 0) {
 				RunCommand("ChangeToolAppearance", new object[] { ((ToolAppearanceEditor)sender).Appearance, appearanceTools });
 			}
 		}

@@ -84,7 +84,7 @@ namespace Cytelor.Drawing.Capture
         /// <summary>
         /// Copied onto every screen layer's Appearance.Transparency when the layers are built.
         /// </summary>
-        private float transparency;
+        private float transparency = 1f;
         public float Transparency
         {
             get { return transparency; }

@@ -74,6 +74,7 @@ namespace Cytelor.Drawing.Capture.Tests
                 FileCanvas page = Assert.Single(drawings).Pages.Single();
                 Assert.Equal(Screen.PrimaryScreen.Bounds.Size, page.Size);
                 Bitmap bitmap = ImageOf(Assert.Single(page.Tools));
+                Assert.Equal(1f, TransparencyOf(page.Tools[0]));
                 Assert.Equal(page.Size, bitmap.Size);
                 Assert.Equal(color.ToArgb(), bitmap.GetPixel(200, 195).ToArgb());
                 Assert.NotEqual(color.ToArgb(), bitmap.GetPixel(90, 195).ToArgb());

@@ -206,18 +206,18 @@ namespace Cytelor.Drawing.Tests
             canvas.SafelyAdd(b);
             BitmapTool bitmap = AddBitmap(Color.Blue);
             ((ShapeToolAppearance)a.Appearance).Brush = new SolidBrush(Color.FromArgb(0, 128, 0));
-            ToolAppearance before = b.Appearance;
 
             canvas.SelectionGroup = new ToolsGroup(a);
             canvas.ExecuteCommand("Edit.CopyAppearance", null);
             canvas.SelectionGroup = new ToolsGroup(new Tool[] { b, bitmap });
             canvas.ExecuteCommand("Edit.PasteAppearance", null);
 
-            Assert.Equal(a.Appearance, b.Appearance);
+            Func<Tool, int> fill = t => ((SolidBrush)((ShapeToolAppearance)t.Appearance).Brush).Color.ToArgb();
+            Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), fill(b));
             Assert.NotSame(a.Appearance, b.Appearance);
             Assert.IsType<BitmapToolAppearance>(bitmap.Appearance);
             canvas.ExecuteCommand("Edit.Undo", null);
-            Assert.Equal(before, b.Appearance);
+            Assert.Equal(Color.Transparent.ToArgb(), fill(b));
         }
 
         [Fact]

@@ -36,6 +36,12 @@ namespace Cytelor.Drawing.Tests
             return b;
         }
 
+        static void Place(Tool tool, float x, float y, float width, float height)
+        {
+            tool.Move(x, y);
+            tool.ScaleTo(width, height);
+        }
+
         static MemoryStream Save(Canvas canvas)
         {
             FileDrawing drawing = new FileDrawing();
@@ -61,17 +67,17 @@ namespace Cytelor.Drawing.Tests
             Canvas canvas = NewCanvas();
             BitmapTool bitmap = new BitmapTool();
             bitmap.Image = Filled(40, 20, Color.Red);
-            bitmap.FitTo(10, 10, 40, 20);
+            Place(bitmap, 10, 10, 40, 20);
             EllipseTool ellipse = new EllipseTool();
-            ellipse.FitTo(60, 10, 50, 30);
+            Place(ellipse, 60, 10, 50, 30);
             RectangleTool rect = new RectangleTool();
-            rect.FitTo(10, 60, 120, 60);
+            Place(rect, 10, 60, 120, 60);
             LinearGradientBrush gradient = new LinearGradientBrush(rect.Bounds, Color.Red, Color.Blue, 0f);
             BrushesHelper.AddBrushAngle(gradient, 0f);
             ((ShapeToolAppearance)rect.Appearance).Brush = gradient;
             TextTool text = new TextTool();
             text.Content = "Hello";
-            text.FitTo(150, 60, 140, 60);
+            Place(text, 150, 60, 140, 60);
             ((TextToolAppearance)text.Appearance).Font = new Font(FontFamily.GenericSansSerif, 12f, FontStyle.Regular, GraphicsUnit.Point);
             canvas.SetTools(new Tool[] { new ToolsGroup(new Tool[] { bitmap, ellipse }), rect, text });
 
@@ -93,7 +99,7 @@ namespace Cytelor.Drawing.Tests
         {
             Canvas canvas = NewCanvas();
             RectangleTool rect = new RectangleTool();
-            rect.FitTo(0, 0, 60, 40);
+            Place(rect, 0, 0, 60, 40);
             PathGradientBrush brush = new PathGradientBrush(new PointF[] { new PointF(0, 0), new PointF(60, 0), new PointF(60, 40), new PointF(0, 40) });
             brush.CenterColor = Color.White;
             brush.SurroundColors = new Color[] { Color.Black };
@@ -136,7 +142,7 @@ namespace Cytelor.Drawing.Tests
                     stripes.SetPixel(x, y, x % 2 == 0 ? Color.Red : Color.Blue);
             BitmapTool tool = new BitmapTool();
             tool.Image = new Bitmap(stripes);
-            tool.FitTo(0, 0, 40, 20);
+            Place(tool, 0, 0, 40, 20);
             canvas.SetTools(new Tool[] { tool });
             canvas.SelectionGroup = new ToolsGroup(tool);
             Settings s = Settings.Default;
@@ -145,8 +151,9 @@ namespace Cytelor.Drawing.Tests
             {
                 s.BlurEffectValue = s.PixelateEffectValue = 10;
                 s.BlurEffectValueType = s.PixelateEffectValueType = 1;
+                // Relative: 10 scaled by (40 + 20) / 200 gives 3.
                 canvas.ExecuteCommand("Bitmap.Blur", null);
-                Assert.NotEqual(0, CountDifferences(stripes, (Bitmap)tool.Image));
+                Assert.Equal(0, CountDifferences(new GaussianBlurBitmapFilter(3).Apply(new Bitmap(stripes)), (Bitmap)tool.Image));
                 Bitmap blurred = new Bitmap(tool.Image);
                 canvas.ExecuteCommand("Bitmap.Pixelate", null);
                 Assert.NotEqual(0, CountDifferences(blurred, (Bitmap)tool.Image));
@@ -200,7 +207,7 @@ namespace Cytelor.Drawing.Tests
         {
             BitmapTool tool = new BitmapTool();
             tool.Image = Filled(10, 10, Color.Black);
-            tool.FitTo(0, 0, 10, 10);
+            Place(tool, 0, 0, 10, 10);
             ((BitmapToolAppearance)tool.Appearance).Transparency = 0.5f;
             Bitmap target = Filled(10, 10, Color.White);
             using (Graphics g = Graphics.FromImage(target))
@@ -219,7 +226,7 @@ namespace Cytelor.Drawing.Tests
         public void RulerCurvesAndCalloutKeepTheirPenAndGeometry()
         {
             RulerTool ruler = new RulerTool();
-            ruler.FitTo(0, 0, 200, 30);
+            Place(ruler, 0, 0, 200, 30);
             Pen pen = ((ShapeToolAppearance)ruler.Appearance).Pen;
             int color = pen.Color.ToArgb();
             using (Bitmap b = new Bitmap(200, 30))

@@ -352,10 +352,10 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			using ( Matrix m = new Matrix() ) {
 				m.Scale( viewScale, viewScale );
 				r.Transform( m );
-				using ( Graphics g = CreateGraphics() ) {
-					RectangleF b = r.GetBounds( g );
-					Invalidate( Rectangle.Ceiling( GetFullBounds( b, viewScale ) ) );
-				}
+				// Region.GetBounds wants a Graphics; a throwaway bitmap's serves.
+				using ( Bitmap bmp = new Bitmap( 1, 1 ) )
+				using ( Graphics g = Graphics.FromImage( bmp ) )
+					Invalidate( Rectangle.Ceiling( GetFullBounds( r.GetBounds( g ), viewScale ) ) );
 			}
 		}
 
@@ -400,6 +400,8 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		#region Tools container
 
 		private void Attach( Tool t ) {
+			// A clone comes with its original's handlers; it is never subscribed twice.
+			t.RequestRedraw -= new EventHandler( ToolRequestRedraw );
 			t.RequestRedraw += new EventHandler( ToolRequestRedraw );
 			t.ApplyLayout( new Rectangle( Point.Empty, canvasSize ) );
 		}
@@ -595,6 +597,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				selectionGroup = value ?? new ToolsGroup();
 				if ( old.HasTools ) InvalidateSelection( old );
 				if ( selectionGroup.HasTools ) InvalidateSelection( selectionGroup );
+				OnCanvasChanged( EventArgs.Empty );
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 	/// <summary>
 	/// Saturation/brightness square for the hue of MainColor: saturation grows from left (grey) to
 	/// right (pure hue) and brightness from bottom (black) to top. Clicking or dragging picks the
-	/// colour under the marker.
+	/// colour under the mouse.
 	/// </summary>
 	public class ColorsArea : Control
 	{
@@ -57,8 +57,9 @@ namespace Cytelor.Drawing.GraphicsEditor
 		}
 
 		/// <summary>
-		/// Gets or sets the colour whose hue the square shows; changing it picks the colour of the
-		/// new hue under the marker.
+		/// Gets or sets the colour whose hue the square shows. Changing it only re-tints the
+		/// square; Color changes when a point is picked, so a hue slider that re-reads its own
+		/// position on resize never alters the picked colour.
 		/// </summary>
 		public Color MainColor
 		{
@@ -69,9 +70,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 			set
 			{
 				mainColor = value;
-				color = FromHsv(mainColor.GetHue(), saturation, brightness);
 				Invalidate();
-				OnColorChanged(EventArgs.Empty);
 			}
 		}
 

@@ -18,11 +18,11 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		}
 
 		/// <summary>
-		/// Re-derives Position from the line after a resize, which reapplies Color and raises
-		/// ColorChanged.
+		/// Re-derives the arrow position from the line after a resize. Only the field is set:
+		/// going through Position would round the colour's alpha to a pixel and change it.
 		/// </summary>
 		protected override void OnResize(EventArgs e) {
-			Position = transparencyLine.GetValuePosition();
+			position = transparencyLine.GetValuePosition();
 			base.OnResize(e);
 		}
 
