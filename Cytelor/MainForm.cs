@@ -22,6 +22,7 @@ namespace Cytelor
 		private const string DrawingFilter = "Drawings (*.cyd)|*.cyd|All files (*.*)|*.*";
 		private DockerForm appearanceDocker = new DockerForm();
 		private Tool[] appearanceTools = new Tool[0];
+		private ToolAppearance shownAppearance;
 		private bool updatingDocker;
 		private ScreenCapturer screenCapturer = new ScreenCapturer();
 		private CustomCapturer regionCapturer = new CustomCapturer();
@@ -398,14 +399,17 @@ namespace Cytelor
 		{
 			GraphicsEditor editor = ActiveEditor;
 			Tool[] tools = editor == null ? new Tool[0] : editor.Canvas.SelectionGroup.GetTools<Tool>();
+			// Tools that look different have no common appearance to edit.
+			ToolAppearance common = tools.Length == 0 ? null : editor.Canvas.SelectionGroup.Appearance;
 			// Cloning an appearance and handing it to the editor redraws the tools, which comes
 			// back here through CanvasChanged.
-			if (updatingDocker || tools.SequenceEqual(appearanceTools)) return;
+			if (updatingDocker || tools.SequenceEqual(appearanceTools) && Equals(common, shownAppearance)) return;
 			updatingDocker = true;
 			appearanceTools = tools;
+			shownAppearance = common == null ? null : (ToolAppearance)common.Clone();
 			appearanceDocker.Controls.Clear();
-			if (tools.Length > 0) {
-				ToolAppearanceEditor appearanceEditor = ((ToolAppearance)tools[0].Appearance.Clone()).GetEditor();
+			if (shownAppearance != null) {
+				ToolAppearanceEditor appearanceEditor = shownAppearance.GetEditor();
 				appearanceEditor.Dock = DockStyle.Fill;
 				appearanceEditor.AppearanceChanged -= appearanceEditor_AppearanceChanged;
 				appearanceEditor.AppearanceChanged += appearanceEditor_AppearanceChanged;
@@ -416,8 +420,10 @@ namespace Cytelor
 
 		private void appearanceEditor_AppearanceChanged(object sender, EventArgs e)
 		{
-			if (!updatingDocker && appearanceTools.Length > 0) {
-				RunCommand("ChangeToolAppearance", new object[] { ((ToolAppearanceEditor)sender).Appearance, appearanceTools });
+			ToolAppearance appearance = ((ToolAppearanceEditor)sender).Appearance;
+			// The editor also reports values set again unchanged: they make no undo step.
+			if (!updatingDocker && appearanceTools.Length > 0 && !appearance.Equals(ActiveEditor.Canvas.SelectionGroup.Appearance)) {
+				RunCommand("ChangeToolAppearance", new object[] { appearance, appearanceTools });
 			}
 		}
 

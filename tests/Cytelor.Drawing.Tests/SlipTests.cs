@@ -240,11 +240,33 @@ namespace Cytelor.Drawing.Tests
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(new RectangleF(10, 20, 30, 40));
             Assert.Equal(new RectangleF(10, 20, 30, 40), new CurvesTool(path).Bounds);
+            GraphicsPath line = new GraphicsPath();
+            line.AddLine(10, 20, 110, 20);
+            CurvesTool straight = new CurvesTool(line);
+            straight.SimpleScaleTo(200, 0);
+            Assert.Equal(new RectangleF(10, 20, 200, 0), straight.Bounds);
 
             CalloutTool callout = new CalloutTool();
             callout.Move(100, 50);
             callout.ScaleTo(120, 80);
             Assert.Equal(new RectangleF(100, 50, 120, 80), callout.Rectangle);
+        }
+
+        [Fact]
+        public void LookAlikeShapesTakeOneAppearanceChange()
+        {
+            Canvas canvas = NewCanvas();
+            RectangleTool a = new RectangleTool(), b = new RectangleTool();
+            Place(a, 10, 10, 50, 50);
+            Place(b, 100, 10, 50, 50);
+            canvas.SafelyAdd(new Tool[] { a, b });
+            float width = ((ShapeToolAppearance)a.Appearance).Pen.Width;
+            ShapeToolAppearance app = (ShapeToolAppearance)a.Appearance.Clone();
+            app.Pen = new Pen(Color.Red, 4);
+            canvas.ExecuteCommand("ChangeToolAppearance", new object[] { app, new Tool[] { a, b } });
+            Assert.Equal(4f, ((ShapeToolAppearance)b.Appearance).Pen.Width);
+            canvas.ExecuteCommand("Edit.Undo", null);
+            Assert.Equal(width, ((ShapeToolAppearance)a.Appearance).Pen.Width);
         }
 
         class DragEditor : GraphicsEditor.GraphicsEditor

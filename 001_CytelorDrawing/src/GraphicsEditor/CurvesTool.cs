@@ -109,8 +109,9 @@ namespace Cytelor.Drawing.GraphicsEditor
             Matrix matrix = new Matrix();
             RectangleF originalBounds = this.graphicsPath.GetBounds();
             // For example, 10x20 bounds scaled to 30x40 give factors 3 and 2. A zero width or
-            // height gives an infinite or NaN factor.
-            matrix.Scale(sizeX / originalBounds.Width, sizeY / originalBounds.Height);
+            // height (a straight line) keeps factor 1 on that axis.
+            matrix.Scale(originalBounds.Width == 0 ? 1 : sizeX / originalBounds.Width,
+                originalBounds.Height == 0 ? 1 : sizeY / originalBounds.Height);
             this.graphicsPath.Transform(matrix);
 
 

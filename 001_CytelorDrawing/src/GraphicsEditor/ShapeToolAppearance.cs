@@ -97,7 +97,7 @@ namespace Cytelor.Drawing.GraphicsEditor
             }
 
             ShapeToolAppearance ta = (ShapeToolAppearance)obj;
-            return Brush.Equals(ta.Brush) && Pen.Equals(ta.Pen);
+            return BrushesHelper.BrushesEquals(Brush, ta.Brush) && BrushesHelper.PensEquals(Pen, ta.Pen);
         }
 
         public override int GetHashCode()
