@@ -311,6 +311,8 @@ namespace Cytelor
 			ExportDialog export = ExportDialog.Instance;
 			export.Drawings = GetDrawings().ToArray();
 			export.SelectedDrawing = Array.IndexOf(MdiChildren, ActiveMdiChild);
+			export.MultiFrameEncodersVisible = true;
+			export.StartAt((ExportFormat)Cytelor.Drawing.Export.Properties.Settings.Default.ExportFormat);
 			if (export.ShowDialog(this) != DialogResult.OK) return;
 			DrawingEncoder encoder = export.Encoder;
 			using (SaveFileDialog dialog = new SaveFileDialog()) {

@@ -81,9 +81,10 @@ namespace Cytelor.Drawing.Export
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			// A user close only hides the form, so the shared Instance stays usable. Other close
-			// reasons go ahead.
-			if (e.CloseReason == CloseReason.UserClosing)
+			// A user close of the modeless form only hides it, so the shared Instance stays
+			// usable. A modal one closes, which ends ShowDialog (a closed modal form is only
+			// hidden); other close reasons go ahead.
+			if (e.CloseReason == CloseReason.UserClosing && !this.Modal)
 			{
 				e.Cancel = true;
 				this.Hide();
