@@ -220,7 +220,6 @@ namespace Cytelor.Drawing.Export.Tests
             Label fileSize = (Label)dialog.Controls.Find("fileSizeLabel", true)[0];
             Assert.Equal(encoder.FormatFileSize(), fileSize.Text);
             Assert.Matches(@"^\d+ bytes$|^\d+[.,]\d KB$", fileSize.Text);
-
         }
     }
 }
