@@ -91,7 +91,8 @@ namespace Cytelor
 			dockers.Add(appearanceDocker);
 			MdiChildActivate += delegate { UpdateAppearanceDocker(); };
 
-			regionCapturer.CaptureEnd += delegate { Capture(regionCapturer); };
+			// The frame's Start button starts a capture of its bounds; the frame hides itself meanwhile.
+			regionCapturer.CaptureStart += delegate { Capture(regionCapturer); };
 			HotkeysManager.Instance.Hotkeys = HotkeysManager.LoadHotkeys(DefaultHotkeys);
 			HotkeysManager.Instance.ActionCall += HotkeysManager_ActionCall;
 			HotkeysManager.Instance.InstallHook(HookTarget.Keyboard);
@@ -241,8 +242,8 @@ namespace Cytelor
 			if (form == null) return;
 			Canvas canvas = form.Editor.Canvas;
 			DocumentSizeControl sizeControl = new DocumentSizeControl();
-			sizeControl.DrawingSize = NewSize(canvas.CanvasSize);
-			sizeControl.CanvasSize = NewSize(canvas.CanvasSize);
+			SetSize(sizeControl.DrawingSize, canvas.CanvasSize);
+			SetSize(sizeControl.CanvasSize, canvas.CanvasSize);
 			DrawingInformationControl informationControl = new DrawingInformationControl();
 			informationControl.Value = form.Information;
 			if (ShowDialog("Drawing Properties", sizeControl, informationControl) == DialogResult.OK) {
@@ -260,12 +261,16 @@ namespace Cytelor
 			}
 		}
 
-		private static DrawingSize NewSize(Size size)
+		/// <summary>
+		/// Sets the size (and the proportions it keeps) on the control's own DrawingSize, whose
+		/// events update the control.
+		/// </summary>
+		private static void SetSize(DrawingSize drawingSize, Size size)
 		{
-			DrawingSize result = new DrawingSize();
-			result.Width = size.Width;
-			result.Height = size.Height;
-			return result;
+			drawingSize.InitialWidth = size.Width;
+			drawingSize.InitialHeight = size.Height;
+			drawingSize.Width = size.Width;
+			drawingSize.Height = size.Height;
 		}
 
 		/// <summary>
