@@ -299,6 +299,18 @@ namespace Cytelor.Drawing.Capture
             return bmpTool;
         }
 
+        protected BitmapTool[] CaptureBoundsToTools(Rectangle bounds)
+        {
+            List<BitmapTool> tools = new List<BitmapTool>();
+
+            tools.Add(CreateTool(CaptureBounds(bounds), 1f));
+            // Mirrors the test in CaptureBounds with CursorOnNewLayer inverted, so the cursor ends
+            // up exactly once: either burnt into the screen image or as this second, upper tool.
+            if (ShowCursor && CursorOnNewLayer && bounds.Contains(Cursor.Position))
+                tools.Add(GetCursor(bounds));
+            return tools.ToArray();
+        }
+
         /// <summary>
         /// Static, so one background colour applies to every capturer and every drawing built
         /// afterwards.

@@ -115,17 +115,6 @@ namespace Cytelor.Drawing.Capture
             if (BoundsChanged != null) BoundsChanged(this, e);
         }
 
-        protected BitmapTool[] CaptureBoundsToTools(Rectangle bounds)
-        {
-            List<BitmapTool> tools = new List<BitmapTool>();
-
-            tools.Add(CreateTool(CaptureBounds(bounds), 1f));
-            // Mirrors the test in CaptureBounds with CursorOnNewLayer inverted, so the cursor ends
-            // up exactly once: either burnt into the screen image or as this second, upper tool.
-            if (ShowCursor && CursorOnNewLayer && bounds.Contains(Cursor.Position))
-                tools.Add(GetCursor(bounds));
-            return tools.ToArray();
-        }
         /// <summary>
         /// Captures the amount of zone specified for the capturer and returns the result depending on the technique. In this class returns an array of Bitmaps to tools.
         /// </summary>

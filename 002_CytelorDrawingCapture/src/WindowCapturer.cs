@@ -112,13 +112,7 @@ namespace Cytelor.Drawing.Capture
                 return new FileDrawing[0];
 
             List<FileDrawing> drawings = new List<FileDrawing>(base.Capture());
-            List<BitmapTool> tools = new List<BitmapTool>();
-            tools.Add(CreateTool(CaptureBounds(bounds), 1f));
-            // CaptureBounds burns the cursor in unless it goes on its own layer, so it is added
-            // here only in that case.
-            if (ShowCursor && CursorOnNewLayer && bounds.Contains(Cursor.Position))
-                tools.Add(GetCursor(bounds));
-            drawings.Add(BuildDrawing(bounds.Size, tools.ToArray(), title));
+            drawings.Add(BuildDrawing(bounds.Size, CaptureBoundsToTools(bounds), title));
             return drawings.ToArray();
         }
     }

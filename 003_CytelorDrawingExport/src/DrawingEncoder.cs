@@ -259,7 +259,7 @@ namespace Cytelor.Drawing.Export
 					// An option out of range, such as 300 colours, falls back to the default.
 				}
 			}
-			return ParseEncoder(DefaultEncoderString.Split(','));
+			return new GifBitmapEncoder();
 		}
 
 		private static DrawingEncoder ParseEncoder(string[] parts)

@@ -176,28 +176,11 @@ namespace Cytelor.Drawing.Export
 			int level = 0;
 			while (!node.IsLeaf)
 			{
-				Node child = node.Children[ChildIndex(red, green, blue, level)];
-				if (child == null)
-				{
-					// A colour that was never added: take the sibling nearest in index.
-					child = NearestChild(node, ChildIndex(red, green, blue, level));
-				}
-				node = child;
+				// Only colours that were added are looked up, so their path always exists.
+				node = node.Children[ChildIndex(red, green, blue, level)];
 				level++;
 			}
 			return node.PaletteIndex;
-		}
-
-		private static Node NearestChild(Node node, int index)
-		{
-			for (int distance = 1; distance < 8; distance++)
-			{
-				if (index - distance >= 0 && node.Children[index - distance] != null)
-					return node.Children[index - distance];
-				if (index + distance < 8 && node.Children[index + distance] != null)
-					return node.Children[index + distance];
-			}
-			throw new InvalidOperationException("No colors were added");
 		}
 
 		/// <summary>

@@ -38,6 +38,14 @@ namespace Cytelor.Drawing.Publish
             // The aggregate validator checks these five fields; body text, thumbnails and
             // credentials are never validated.
             validator.Validators = new IValidator[] { fromValidator, toValidator, subjectValidator, hostValidator, portValidator };
+            validator.IsValidChanged += new EventHandler(validator_IsValidChanged);
+        }
+
+        void validator_IsValidChanged(object sender, EventArgs e)
+        {
+            // A change in the combined validator is forwarded as this editor's own validity
+            // change.
+            OnIsValidChanged(EventArgs.Empty);
         }
 
         /// <summary>

@@ -10,8 +10,8 @@
  *    GetKeyState, GetKeyboardState and ToAscii answer from the key state seen through it.
  *  - Windows: GetForegroundWindow and GetWindowRect answer for the X11 display the program runs
  *    on ($DISPLAY): the window holding the input focus, taken up to its top-level window, and that
- *    window's rectangle on screen. GetWindow, FindWindowEx, GetClassName, SetForegroundWindow and
- *    PrintWindow answer "no such window".
+ *    window's rectangle on screen. GetWindow, FindWindowEx, GetClassName and PrintWindow answer
+ *    "no such window".
  *
  * Built by 005_CytelorUI/Cytelor.UI.csproj (gcc -shared -fPIC ... -lX11) into libuser32.dll.so
  * beside the assemblies, where Mono looks first for "user32.dll"; user32.dll.config, copied
@@ -22,7 +22,6 @@
 #include <stdint.h>
 #include <string.h>
 #include <time.h>
-#include <X11/Xatom.h>
 #include <X11/Xlib.h>
 
 #define EXPORT __attribute__((visibility("default")))
@@ -524,12 +523,6 @@ EXPORT int GetClassName(int hWnd, char *lpClassName, int nMaxCount)
     (void)hWnd;
     if (lpClassName != NULL && nMaxCount > 0)
         lpClassName[0] = 0;
-    return 0;
-}
-
-EXPORT BOOL SetForegroundWindow(void *hWnd)
-{
-    (void)hWnd;
     return 0;
 }
 

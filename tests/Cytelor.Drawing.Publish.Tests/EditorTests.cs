@@ -32,8 +32,11 @@ namespace Cytelor.Drawing.Publish.Tests
                 Assert.Equal(thumbnails.Checked, publisher.IncludeThumbnails);
                 Assert.True(editor.IsValid);
 
+                int validityChanges = 0;
+                editor.IsValidChanged += delegate { validityChanges++; };
                 Kit.Find<TextBox>(editor, "subjectTextBox").Text = "";
                 Assert.False(editor.IsValid);
+                Assert.NotEqual(0, validityChanges);
                 Kit.Find<TextBox>(editor, "subjectTextBox").Text = "Drawings";
                 Kit.Find<TextBox>(editor, "hostTextBox").Text = "smtp://smtp.example.com/";
                 Assert.False(editor.IsValid);

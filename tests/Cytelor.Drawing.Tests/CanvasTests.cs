@@ -329,6 +329,7 @@ namespace Cytelor.Drawing.Tests
             Assert.Equal(canvas.GetTools().Select(t => t.GetType()), loaded.Select(t => t.GetType()));
             Assert.Equal(canvas.GetTools().Select(t => Rectangle.Round(t.Bounds)), loaded.Select(t => Rectangle.Round(t.Bounds)));
             Assert.Equal(new RectangleF(20, 20, 80, 40), loaded[0].Bounds);
+            Assert.Equal(new RectangleF(120, 200, 280, 100), loaded[1].Bounds);
             Assert.Equal("Hi", ((TextTool)loaded[2]).Content);
         }
 

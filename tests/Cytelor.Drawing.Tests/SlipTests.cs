@@ -267,6 +267,16 @@ namespace Cytelor.Drawing.Tests
             Assert.Equal(4f, ((ShapeToolAppearance)b.Appearance).Pen.Width);
             canvas.ExecuteCommand("Edit.Undo", null);
             Assert.Equal(width, ((ShapeToolAppearance)a.Appearance).Pen.Width);
+
+            // Look-alike means the same kind of appearance, and for text the same font too.
+            GridTool grid = new GridTool();
+            ((ShapeToolAppearance)grid.Appearance).Pen = (Pen)((ShapeToolAppearance)a.Appearance).Pen.Clone();
+            ((ShapeToolAppearance)grid.Appearance).Brush = (Brush)((ShapeToolAppearance)a.Appearance).Brush.Clone();
+            Assert.Null(new ToolsGroup(new Tool[] { a, grid }).Appearance);
+            TextTool small = new TextTool(), large = new TextTool();
+            ((TextToolAppearance)large.Appearance).Font = new Font(FontFamily.GenericSansSerif, 20f);
+            Assert.Null(new ToolsGroup(new Tool[] { small, large }).Appearance);
+            Assert.NotNull(new ToolsGroup(new Tool[] { small, new TextTool() }).Appearance);
         }
 
         class DragEditor : GraphicsEditor.GraphicsEditor

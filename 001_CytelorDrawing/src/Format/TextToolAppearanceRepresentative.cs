@@ -7,7 +7,6 @@ namespace Cytelor.Drawing.Format
     /// representative of <see cref="Cytelor.Drawing.GraphicsEditor.TextToolAppearance"/>
     /// </summary>
     [Serializable()]
-    [XmlInclude(typeof(FontRepresentative))]
     public class TextToolAppearanceRepresentative : ShapeToolAppearanceRepresentative
     {
         /// <summary>

@@ -15,12 +15,6 @@ namespace Cytelor.Drawing.GraphicsEditor
 		{
 		}
 
-		public BrushBoardItem(object item, string text) : this()
-		{
-			this.item = item;
-			this.text = text;
-		}
-
 		public BrushBoardItem(object item) : this()
 		{
 			this.item = item;

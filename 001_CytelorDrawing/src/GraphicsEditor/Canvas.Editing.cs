@@ -44,15 +44,8 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				group.SimpleMove( b.X, b.Y );
 			}
 			else if ( curves != null ) {
-				GraphicsPath path = curves.GraphicsPath;
-				using ( Matrix m = new Matrix() ) {
-					m.Translate( -b.X, -b.Y, MatrixOrder.Append );
-					m.Scale( b.Width > 0 ? r.Width / b.Width : 1, b.Height > 0 ? r.Height / b.Height : 1, MatrixOrder.Append );
-					m.Translate( r.X, r.Y, MatrixOrder.Append );
-					path.Transform( m );
-				}
-				// The setter takes the tool's bounds from the path again.
-				curves.GraphicsPath = path;
+				curves.SimpleScaleTo( r.Width, r.Height );
+				curves.SimpleMove( r.X, r.Y );
 			}
 			else {
 				if ( b.Width > 0 && b.Height > 0 && r.Width >= 1 && r.Height >= 1 &&
@@ -166,15 +159,13 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		}
 
 		/// <summary>
-		/// Scales every tool as the drawing goes from the old size to the new one.
+		/// Scales every tool as the drawing goes from the old size to the new one; the caller
+		/// refreshes the canvas with Update.
 		/// </summary>
 		public void ScaleTools( Size oldSize, Size newSize ) {
 			RectangleF from = new RectangleF( PointF.Empty, oldSize ), to = new RectangleF( PointF.Empty, newSize );
 			foreach ( Tool t in tools.EnumerateTools( true ) )
 				MapToolBounds( t, from, to );
-			ApplyLayout();
-			Invalidate();
-			OnCanvasChanged( EventArgs.Empty );
 		}
 
 		/// <summary>
@@ -213,9 +204,6 @@ namespace Cytelor.Drawing.GraphicsEditor {
 					RectangleF b = t.Bounds;
 					SetToolBounds( t, new RectangleF( b.X + dx, b.Y + dy, b.Width, b.Height ) );
 				}
-			ApplyLayout();
-			Invalidate();
-			OnCanvasChanged( EventArgs.Empty );
 		}
 		#endregion
 
@@ -234,6 +222,8 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		public void CacheAppearance() {
 			if ( !selectionGroup.HasTools ) return;
 			ToolAppearance app = selectionGroup.GetCommonAppearance() ?? selectionGroup[ 0 ].Appearance;
+			// A group whose members look different has no appearance to copy.
+			if ( app == null ) return;
 			cachedAppearance = (ToolAppearance) app.Clone();
 		}
 
@@ -528,55 +518,6 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				EndStep();
 			}
 			return true;
-		}
-		#endregion
-
-		#region Undo steps of the canvas
-
-		/// <summary>
-		/// Puts tools back in the bounds they had before the user moved or resized them. Parameter
-		/// holds the tools; Context their bounds to go back to.
-		/// </summary>
-		public class ToolsBoundsReverseCommand : ContextReverseCommand<RectangleF[]> {
-			public ToolsBoundsReverseCommand() {
-			}
-			public ToolsBoundsReverseCommand( Canvas owner )
-				: base( owner ) {
-			}
-			protected override ContextReverseCommand<RectangleF[]> CreateCommand( Canvas owner ) {
-				return new ToolsBoundsReverseCommand( owner );
-			}
-			protected override bool SubExecute() {
-				Tool[] ts = (Tool[]) Parameter;
-				for ( int i = 0; i < ts.Length && i < Context.Length; i++ )
-					SetToolBounds( ts[ i ], Context[ i ] );
-				return true;
-			}
-		}
-
-		/// <summary>
-		/// Several undo steps undone as one, the last first.
-		/// </summary>
-		public class StepsReverseCommand : ReverseCommand {
-			ReverseCommand[] steps;
-			public StepsReverseCommand( Canvas owner, ReverseCommand[] steps )
-				: base( owner ) {
-				this.steps = steps;
-			}
-			protected override bool SubExecute() {
-				for ( int i = steps.Length - 1; i >= 0; i-- )
-					steps[ i ].Execute();
-				return true;
-			}
-			/// <summary>
-			/// Redoing runs the steps' own redo steps first to last.
-			/// </summary>
-			public override ReverseCommand GetDereverseCommand() {
-				ReverseCommand[] redo = new ReverseCommand[ steps.Length ];
-				for ( int i = 0; i < steps.Length; i++ )
-					redo[ steps.Length - 1 - i ] = steps[ i ].GetDereverseCommand();
-				return new StepsReverseCommand( owner, redo );
-			}
 		}
 		#endregion
 	}

@@ -329,7 +329,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				Tool hit = Canvas.HitTest( ToCanvas( e.Location ) );
 				if ( hit == null || !hit.Editable ) return;
 				Canvas.SelectionGroup = new ToolsGroup( hit );
-				hit.StartEdit( Canvas );
+				Canvas.ExecuteCommand( "Tool.Edit", null );
 			}
 
 			/// <summary>
@@ -357,7 +357,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 						return;
 					case Keys.Enter:
 						if ( c.SelectionGroup.ToolsCount == 1 && c.SelectionGroup[ 0 ].Editable ) {
-							c.SelectionGroup[ 0 ].StartEdit( c );
+							c.ExecuteCommand( "Tool.Edit", null );
 							e.Handled = true;
 						}
 						return;
@@ -433,7 +433,6 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			PointF start;
 			bool dragging;
 			Tool preview;
-			RectangleF rect;
 
 			protected CreatorMode( Canvas canvas )
 				: base( canvas ) {
@@ -463,7 +462,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			/// <summary>
 			/// Finishes the new tool before it is added; false drops it.
 			/// </summary>
-			protected virtual bool Complete( Tool tool, RectangleF bounds, bool clicked ) {
+			protected virtual bool Complete( Tool tool, bool clicked ) {
 				return tool != null;
 			}
 
@@ -471,13 +470,12 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				if ( e.Button != MouseButtons.Left || e.Clicks > 1 ) return;
 				start = ToCanvas( e.Location );
 				dragging = true;
-				rect = new RectangleF( start, SizeF.Empty );
 			}
 
 			public override void MouseMove( MouseEventArgs e ) {
 				UpdateCursor();
 				if ( !dragging ) return;
-				rect = GetRectangle( start, ToCanvas( e.Location ), GetRectangleType() );
+				RectangleF rect = GetRectangle( start, ToCanvas( e.Location ), GetRectangleType() );
 				DropPreview();
 				// A fresh tool per move is placed from its default bounds each time.
 				if ( rect.Width >= 2 && rect.Height >= 2 ) {
@@ -498,7 +496,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 					SetToolBounds( tool, new RectangleF( start, tool.Bounds.Size ) );
 				}
 				Canvas.Invalidate();
-				if ( !Complete( tool, rect, clicked ) ) {
+				if ( !Complete( tool, clicked ) ) {
 					if ( tool != null ) tool.Dispose();
 					return;
 				}
@@ -590,7 +588,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 					default: return CustomCursors.Callout;
 				}
 			}
-			protected override bool Complete( Tool tool, RectangleF bounds, bool clicked ) {
+			protected override bool Complete( Tool tool, bool clicked ) {
 				if ( tool == null ) return false;
 				CalloutTool callout = (CalloutTool) tool;
 				RectangleF box = callout.Rectangle;
@@ -659,12 +657,9 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			protected override bool CreatesOnClick {
 				get { return true; }
 			}
-			protected override bool Complete( Tool tool, RectangleF bounds, bool clicked ) {
-				OpenFileDialog dialog = GraphicsEditor.ImageDialog;
-				if ( dialog.ShowDialog( Canvas ) != DialogResult.OK ) return false;
+			protected override bool Complete( Tool tool, bool clicked ) {
 				BitmapTool bitmap = (BitmapTool) tool;
-				using ( Image image = Image.FromFile( dialog.FileName ) )
-					bitmap.Image = new Bitmap( image );
+				if ( !bitmap.StartEdit( Canvas ) ) return false;
 				if ( clicked ) bitmap.FitToImage();
 				return true;
 			}

@@ -220,7 +220,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 
 		/// <summary>
 		/// The eight resize grips around a rectangle of the control, clockwise from the top-left
-		/// one; see GripPositions.
+		/// one; see GripEdges.
 		/// </summary>
 		private RectangleF[] GetGrips( RectangleF r ) {
 			float half = sizeBorder / 2;

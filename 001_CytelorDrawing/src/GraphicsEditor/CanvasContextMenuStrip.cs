@@ -184,7 +184,7 @@ namespace Cytelor.Drawing.GraphicsEditor
       Items[3].Enabled = Items[4].Enabled = layoutMenu.DropDownItems[0].Enabled =
         layoutMenu.DropDownItems[1].Enabled = layoutMenu.DropDownItems[2].Enabled =
         layoutMenu.DropDownItems[3].Enabled = Items[6].Enabled =
-        Items[9].Enabled = Items[11].Enabled = Items[12].Enabled = Canvas.SelectionGroup.HasTools;
+        Items[9].Enabled = Items[11].Enabled = Canvas.SelectionGroup.HasTools;
       // the tools related to selection functionality
       Items[7].Enabled = Canvas.HasTools;
       // select all

@@ -85,7 +85,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 		/// <summary>
 		/// Colour of a hue (degrees), saturation and brightness (0 to 1), opaque.
 		/// </summary>
-		static Color FromHsv(float hue, float s, float v)
+		internal static Color FromHsv(float hue, float s, float v)
 		{
 			hue = ((hue % 360f) + 360f) % 360f;
 			float c = v * s;

@@ -15,29 +15,6 @@ namespace Cytelor.Drawing.GraphicsEditor
 
 		}
 
-		/// <summary>
-		/// Colour of a hue in degrees (0 to 360) at full saturation and brightness.
-		/// </summary>
-		static Color FromHue(float hue)
-		{
-			hue = ((hue % 360f) + 360f) % 360f;
-			float h = hue / 60f;
-			int sector = (int)Math.Floor(h);
-			float f = h - sector;
-			int up = (int)Math.Round(255f * f);
-			int down = 255 - up;
-
-			switch (sector)
-			{
-				case 0: return Color.FromArgb(255, up, 0);
-				case 1: return Color.FromArgb(down, 255, 0);
-				case 2: return Color.FromArgb(0, 255, up);
-				case 3: return Color.FromArgb(0, down, 255);
-				case 4: return Color.FromArgb(up, 0, 255);
-				default: return Color.FromArgb(255, 0, down);
-			}
-		}
-
 		public override void Draw(Graphics g)
 		{
 			// Height + 1 keeps the gradient from wrapping back to its start on the last row.
@@ -45,7 +22,9 @@ namespace Cytelor.Drawing.GraphicsEditor
 			using (LinearGradientBrush br = new LinearGradientBrush(rect, Color.Red, Color.Red, LinearGradientMode.Vertical))
 			{
 				ColorBlend blend = new ColorBlend(7);
-				blend.Colors = new Color[] { FromHue(0), FromHue(60), FromHue(120), FromHue(180), FromHue(240), FromHue(300), FromHue(360) };
+				blend.Colors = new Color[7];
+				for (int i = 0; i < 7; i++)
+					blend.Colors[i] = ColorsArea.FromHsv(60 * i, 1f, 1f);
 				blend.Positions = new float[] { 0f, 1f / 6f, 2f / 6f, 3f / 6f, 4f / 6f, 5f / 6f, 1f };
 				br.InterpolationColors = blend;
 				g.FillRectangle(br, ClientRectangle);
@@ -60,10 +39,10 @@ namespace Cytelor.Drawing.GraphicsEditor
 		{
 			if (Height <= 0)
 			{
-				return FromHue(0);
+				return ColorsArea.FromHsv(0, 1f, 1f);
 			}
 			int p = Math.Max(0, Math.Min(Height, position));
-			return FromHue(360f * p / Height);
+			return ColorsArea.FromHsv(360f * p / Height, 1f, 1f);
 		}
 
 		/// <summary>

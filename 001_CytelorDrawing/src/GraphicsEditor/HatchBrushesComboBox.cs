@@ -18,11 +18,13 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		/// <summary>
 		/// One item per HatchStyle in value order (0 to 52), so an item's index is its style's
 		/// value. HatchStyle.Max is only an alias of LargeGrid (4), so the last style, SolidDiamond,
-		/// bounds the loop; names are taken by value because of such aliases.
+		/// bounds the loop. A value with aliases may give back any of its names, so Min and Max are
+		/// named by the styles they stand for.
 		/// </summary>
 		protected override void FillItems() {
 			for (int i = (int)HatchStyle.Horizontal; i <= (int)HatchStyle.SolidDiamond; i++) {
-				this.Items.Add(Enum.GetName(typeof(HatchStyle), (HatchStyle)i));
+				string name = Enum.GetName(typeof(HatchStyle), (HatchStyle)i);
+				this.Items.Add(name == "Min" ? "Horizontal" : name == "Max" ? "LargeGrid" : name);
 			}
 		}
 

@@ -91,7 +91,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 
         public override bool Equals(object obj)
         {
-            if (typeof(ShapeToolAppearance).IsInstanceOfType(obj) == false)
+            if (obj == null || obj.GetType() != GetType())
             {
                 return false;
             }

@@ -10,9 +10,9 @@ namespace Cytelor.Drawing.GraphicsEditor {
 	public class TextToolAppearance : ShapeToolAppearance {
 
 		/// <summary>
-		/// The font size is used as the em size in drawing units, so the default is in pixels.
+		/// In points, the unit TextEditor builds its fonts in.
 		/// </summary>
-		private Font font = new Font(FontFamily.GenericSansSerif, 12.0F, FontStyle.Regular, GraphicsUnit.Pixel);
+		private Font font = new Font(FontFamily.GenericSansSerif, 12.0F, FontStyle.Regular);
 		private ContentAlignment alignment = ContentAlignment.TopLeft;
 
 		/// <summary>
@@ -71,6 +71,18 @@ namespace Cytelor.Drawing.GraphicsEditor {
 
 			if (AlignmentChanged != null)
 				AlignmentChanged(this, e);
+		}
+
+		/// <summary>
+		/// Equal when the brush, pen, font and alignment are.
+		/// </summary>
+		public override bool Equals(object obj) {
+			TextToolAppearance t = obj as TextToolAppearance;
+			return t != null && base.Equals(t) && this.font.Equals(t.font) && this.alignment == t.alignment;
+		}
+
+		public override int GetHashCode() {
+			return base.GetHashCode();
 		}
 
 		/// <summary>
