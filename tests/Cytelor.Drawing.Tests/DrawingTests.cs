@@ -270,15 +270,25 @@ namespace Cytelor.Drawing.Tests
                 timer.Interval = 200;
                 timer.Tick += (s, e) =>
                 {
-                    timer.Stop();
                     if (!dialog.Visible)
                         return;
+                    timer.Stop();
                     act();
                     ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
                 };
                 timer.Start();
                 return show();
             }
+        }
+
+        static T FindControl<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                T found = c as T ?? FindControl<T>(c);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         [Fact]
@@ -296,6 +306,12 @@ namespace Cytelor.Drawing.Tests
             brushDialog.Brush = vertical;
             Assert.Equal(DialogResult.OK, ShowAndAccept(brushDialog, () => { }, () => brushDialog.ShowDialog(null)));
             Assert.Equal(LinearGradientAngle.Vertical, BrushesHelper.GetGradientMode((LinearGradientBrush)brushDialog.Brush));
+
+            // A wrap mode picked beside the textures goes into the texture brush.
+            brushDialog.Brush = new TextureBrush(new Bitmap(4, 4), WrapMode.Tile);
+            TexturePalette textures = FindControl<TexturePalette>(brushDialog);
+            ((ComboBox)textures.AdditionalOptionsControl).SelectedIndex = (int)WrapMode.TileFlipY;
+            Assert.Equal(WrapMode.TileFlipY, ((TextureBrush)brushDialog.Brush).WrapMode);
 
             TextEditorDialog textDialog = TextEditorDialog.Instance;
             TextToolAppearance app = new TextToolAppearance();

@@ -103,12 +103,21 @@ namespace Cytelor.Drawing.GraphicsEditor
 		}
 
 		/// <summary>
-		/// Draws the grid lines: the outline of every cell.
+		/// Draws the grid lines, each once: the outline of the cells, then the line before every
+		/// column and every row but the first.
 		/// </summary>
 		void DrawLines(Graphics g, Pen pen)
 		{
-			foreach (RectangleF cell in GetCells())
-				g.DrawRectangle(pen, cell.X, cell.Y, cell.Width, cell.Height);
+			RectangleF[] cells = GetCells();
+			float right = cells[cells.Length - 1].Right, bottom = cells[cells.Length - 1].Bottom;
+			g.DrawRectangle(pen, bounds.X, bounds.Y, right - bounds.X, bottom - bounds.Y);
+			foreach (RectangleF cell in cells)
+			{
+				if (cell.Y == bounds.Y && cell.X > bounds.X)
+					g.DrawLine(pen, cell.X, bounds.Y, cell.X, bottom);
+				if (cell.X == bounds.X && cell.Y > bounds.Y)
+					g.DrawLine(pen, bounds.X, cell.Y, right, cell.Y);
+			}
 		}
 
 		public override void DrawTool(Graphics g)

@@ -15,6 +15,20 @@ namespace Cytelor.Drawing.GraphicsEditor
         {
             this.addtionalComboBox = new TextureBrushesComboBox();
             this.AdditionalOptionsControl = this.addtionalComboBox;
+            this.addtionalComboBox.SelectedIndexChanged += new EventHandler(this.addtionalComboBox_SelectedIndexChanged);
+        }
+
+        /// <summary>
+        /// A wrap mode chosen in the combo box gives a new brush of the same image; safeAction
+        /// keeps the setter from writing the index back.
+        /// </summary>
+        void addtionalComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (brush == null || brush.WrapMode == (System.Drawing.Drawing2D.WrapMode)this.addtionalComboBox.SelectedIndex)
+                return;
+            safeAction = true;
+            this.Brush = new TextureBrush(brush.Image, (System.Drawing.Drawing2D.WrapMode)this.addtionalComboBox.SelectedIndex);
+            safeAction = false;
         }
 
         bool safeAction = false;
@@ -32,6 +46,7 @@ namespace Cytelor.Drawing.GraphicsEditor
                 this.brush = value;
                 if (brush != null && !safeAction)
                 {
+                    this.addtionalComboBox.Image = this.brush.Image;
                     this.addtionalComboBox.SelectedIndex =
                         (int)this.brush.WrapMode;
                 }
