@@ -72,7 +72,8 @@ namespace Cytelor.Drawing.Export
 
 		/// <summary>
 		/// Renders the first page of the drawing: every visible tool is rebuilt from its saved
-		/// representative and drawn in list order on a transparent 32 bpp bitmap of the page size.
+		/// representative and drawn in list order on a white 32 bpp bitmap of the page size, the page
+		/// as the canvas shows it.
 		/// </summary>
 		protected static Bitmap RenderDrawing(FileDrawing drawing)
 		{
@@ -88,6 +89,7 @@ namespace Cytelor.Drawing.Export
 			{
 				using (Graphics g = Graphics.FromImage(bitmap))
 				{
+					g.Clear(Color.White);
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 					foreach (Tool tool in tools)
 					{

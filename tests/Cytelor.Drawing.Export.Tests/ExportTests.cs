@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using Cytelor.Drawing.Export;
@@ -15,18 +16,18 @@ namespace Cytelor.Drawing.Export.Tests
         static readonly Rectangle RedArea = new Rectangle(20, 10, 50, 30);
 
         /// <summary>
-        /// A page as the editor saves it: a white background rectangle, then a rectangle filled
-        /// with the given brush.
+        /// A page as the editor saves it: nothing but a rectangle filled with the given brush.
         /// </summary>
         static FileDrawing Drawing(Size size, Brush fill)
         {
+            return Drawing(size, new RectangleToolRepresentative(Rectangle(RedArea, fill)));
+        }
+
+        static FileDrawing Drawing(Size size, params ToolRepresentative[] tools)
+        {
             FileCanvas page = new FileCanvas();
             page.Size = size;
-            page.Tools = new ToolRepresentative[]
-            {
-                new RectangleToolRepresentative(Rectangle(new Rectangle(Point.Empty, size), new SolidBrush(Color.White))),
-                new RectangleToolRepresentative(Rectangle(RedArea, fill)),
-            };
+            page.Tools = tools;
             FileDrawing drawing = new FileDrawing();
             drawing.Pages.Add(page);
             return drawing;
@@ -88,6 +89,32 @@ namespace Cytelor.Drawing.Export.Tests
                 AssertNear(Color.Red, decoded.GetPixel(RedArea.Right - 5, RedArea.Bottom - 5), tolerance);
                 AssertNear(Color.White, decoded.GetPixel(5, 5), tolerance);
                 AssertNear(Color.White, decoded.GetPixel(RedArea.Right + 10, RedArea.Bottom + 10), tolerance);
+            }
+        }
+
+        public static IEnumerable<object[]> OpaqueEncoders()
+        {
+            yield return new object[] { new BmpBitmapEncoder() };
+            yield return new object[] { new GifBitmapEncoder() };
+            yield return new object[] { new JpegBitmapEncoder() };
+        }
+
+        /// <summary>
+        /// A line drawn with the default black pen shows dark on a light page, as on the canvas,
+        /// in formats that keep no transparency (BMP read without its alpha).
+        /// </summary>
+        [Theory]
+        [MemberData(nameof(OpaqueEncoders))]
+        public void DrawnLineShowsDarkOnALightPage(DrawingEncoder encoder)
+        {
+            GraphicsPath path = new GraphicsPath();
+            path.AddLine(10, 30, 90, 30);
+            encoder.Drawings = new FileDrawing[] { Drawing(new Size(100, 60), new CurvesToolRepresentative(new CurvesTool(path))) };
+            long length;
+            using (Bitmap decoded = SaveAndDecode(encoder, out length))
+            {
+                Assert.True(decoded.GetPixel(50, 30).GetBrightness() < 0.5f, "line " + decoded.GetPixel(50, 30));
+                Assert.True(decoded.GetPixel(50, 10).GetBrightness() > 0.9f, "page " + decoded.GetPixel(50, 10));
             }
         }
 
