@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -450,12 +451,25 @@ namespace Cytelor
 		{
 			HotkeysManager.Instance.UnisntallHook();
 			HotkeysManager.Instance.SaveHotkeys();
-			Cytelor.UI.Properties.Settings.Default.Save();
-			Cytelor.Drawing.Properties.Settings.Default.Save();
-			Cytelor.Drawing.Capture.Properties.Settings.Default.Save();
-			Cytelor.Drawing.Export.Properties.Settings.Default.Save();
-			Cytelor.Drawing.Publish.Properties.Settings.Default.Save();
+			Save(Cytelor.UI.Properties.Settings.Default);
+			Save(Cytelor.Drawing.Properties.Settings.Default);
+			Save(Cytelor.Drawing.Capture.Properties.Settings.Default);
+			Save(Cytelor.Drawing.Export.Properties.Settings.Default);
+			Save(Cytelor.Drawing.Publish.Properties.Settings.Default);
 			base.OnFormClosed(e);
+		}
+
+		/// <summary>
+		/// Mono writes a setting that holds its default as empty, and the next start reads that in
+		/// place of the default (an empty brush string then breaks publishing), so each value is
+		/// set again before the save.
+		/// </summary>
+		private static void Save(ApplicationSettingsBase settings)
+		{
+			foreach (SettingsProperty property in settings.Properties) {
+				settings[property.Name] = settings[property.Name];
+			}
+			settings.Save();
 		}
 	}
 }

@@ -93,8 +93,9 @@ namespace Cytelor.UI
 
 
         /// <summary>
-        /// Client height becomes the sum of visible top-docked children; other dock styles are left
-        /// out. The border is then added, and the parent is laid out again to pick up the new size.
+        /// Client height becomes the sum of visible top-docked children and the height a fill-docked
+        /// child has now, so a list docked to fill keeps its room; other dock styles are left out.
+        /// The border is then added, and the parent is laid out again to pick up the new size.
         /// </summary>
         protected void FitToSize()
         {
@@ -102,7 +103,7 @@ namespace Cytelor.UI
 
             foreach (Control item in Controls)
             {
-                if (item.Visible && item.Dock == DockStyle.Top)
+                if (item.Visible && (item.Dock == DockStyle.Top || item.Dock == DockStyle.Fill))
                 {
                     maxHeight += item.Height;
                 }

@@ -37,5 +37,19 @@ namespace Cytelor.Program.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void SettingsAtTheirDefaultsSurviveClosingTheMainWindow()
+        {
+            Cytelor.Drawing.Publish.Properties.Settings settings = Cytelor.Drawing.Publish.Properties.Settings.Default;
+            string brush = settings.ThumbnailBackgroundBrush;
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                form.Close();
+            }
+            settings.Reload();
+            Assert.Equal(brush, settings.ThumbnailBackgroundBrush);
+        }
     }
 }
