@@ -451,11 +451,11 @@ namespace Cytelor
 		{
 			HotkeysManager.Instance.UnisntallHook();
 			HotkeysManager.Instance.SaveHotkeys();
-			Save(Cytelor.UI.Properties.Settings.Default);
-			Save(Cytelor.Drawing.Properties.Settings.Default);
-			Save(Cytelor.Drawing.Capture.Properties.Settings.Default);
-			Save(Cytelor.Drawing.Export.Properties.Settings.Default);
-			Save(Cytelor.Drawing.Publish.Properties.Settings.Default);
+			SaveSettings(Cytelor.UI.Properties.Settings.Default);
+			SaveSettings(Cytelor.Drawing.Properties.Settings.Default);
+			SaveSettings(Cytelor.Drawing.Capture.Properties.Settings.Default);
+			SaveSettings(Cytelor.Drawing.Export.Properties.Settings.Default);
+			SaveSettings(Cytelor.Drawing.Publish.Properties.Settings.Default);
 			base.OnFormClosed(e);
 		}
 
@@ -464,7 +464,7 @@ namespace Cytelor
 		/// place of the default (an empty brush string then breaks publishing), so each value is
 		/// set again before the save.
 		/// </summary>
-		private static void Save(ApplicationSettingsBase settings)
+		private static void SaveSettings(ApplicationSettingsBase settings)
 		{
 			foreach (SettingsProperty property in settings.Properties) {
 				settings[property.Name] = settings[property.Name];
