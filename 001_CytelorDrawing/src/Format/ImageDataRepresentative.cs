@@ -66,7 +66,10 @@ namespace Cytelor.Drawing.Format
 			{
 				lock (this)
 				{
-					image = Image.FromStream(ms);
+					using (Image decoded = Image.FromStream(ms))
+					{
+						image = new Bitmap(decoded);
+					}
 				}
 			}
 			return image;
