@@ -40,8 +40,14 @@ namespace Cytelor.Drawing.Format
         case "https":
         case "ftp":
           WebRequest req = WebRequest.Create(uri);
-          WebResponse resp = req.GetResponse();
-          stream = resp.GetResponseStream();
+          using (WebResponse resp = req.GetResponse())
+          using (Stream respStream = resp.GetResponseStream())
+          {
+            MemoryStream ms = new MemoryStream();
+            respStream.CopyTo(ms);
+            ms.Position = 0;
+            stream = ms;
+          }
           break;
 
         default:
