@@ -93,6 +93,8 @@ namespace Cytelor.Drawing.Tests
                 picker.Color = Color.Gray;
                 Assert.Equal(Color.Gray.ToArgb(), picker.Color.ToArgb());
             }
+            // Decimal values whose text is as long as a hex colour's.
+            Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), ColorCombo.ParseColor("10,20,30", Color.Black, true).ToArgb());
         }
 
         [Fact]

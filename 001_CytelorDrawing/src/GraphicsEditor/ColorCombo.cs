@@ -210,7 +210,7 @@ namespace Cytelor.Drawing.GraphicsEditor
                 byte g = original.G;
                 byte b = original.B;
                 bool ok = false;
-                if (color.Length == 3 || color.Length == 4)
+                if (color.IndexOfAny(new[] { ',', ';' }) < 0 && (color.Length == 3 || color.Length == 4))
                 {
                     // Short forms double each digit, e.g. "8F00" gives alpha 88, red FF, green 00,
                     // blue 00.
@@ -224,7 +224,7 @@ namespace Cytelor.Drawing.GraphicsEditor
                     b = byte.Parse(new string(color[2], 2), System.Globalization.NumberStyles.HexNumber);
                     ok = true;
                 }
-                else if (color.Length == 6 || color.Length == 8)
+                else if (color.IndexOfAny(new[] { ',', ';' }) < 0 && (color.Length == 6 || color.Length == 8))
                 {
                     if (color.Length == 8)
                     {
