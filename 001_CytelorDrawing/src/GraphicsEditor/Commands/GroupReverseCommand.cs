@@ -35,8 +35,8 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
             else
             {
                 Tool[] tools = Context.GetTools();
-                var group = new ToolsGroup(tools);
-                // The group is built before the tools leave the canvas, and is then added in their
+                var group = Context;
+                // The group is taken before the tools leave the canvas, and is then added in their
                 // place.
                 owner.SafelyRemove(tools);
                 owner.SafelyAdd(group);
