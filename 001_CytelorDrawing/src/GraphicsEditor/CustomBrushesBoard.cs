@@ -19,7 +19,7 @@ namespace Cytelor.Drawing.GraphicsEditor
         /// <summary>Initializes a new instance of the <see cref="CustomBrushesBoard"/> class.</summary>
         public CustomBrushesBoard()
         {
-            // This subscribes to a static event, so each board stays referenced by the event after
+            // This subscribes to a static event, so each board stays referenced by the event until
             // it is disposed.
             CommonItemsChanged += CustomBrushesBoard_CommonItemsChanged;
         }
@@ -128,6 +128,8 @@ namespace Cytelor.Drawing.GraphicsEditor
             // Saved only on an explicit dispose, not from a finalizer.
             if (disposing)
                 SaveCustomBrushes();
+
+            CommonItemsChanged -= CustomBrushesBoard_CommonItemsChanged;
 
             base.Dispose(disposing);
         }
