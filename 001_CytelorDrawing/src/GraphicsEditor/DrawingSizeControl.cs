@@ -40,6 +40,13 @@ namespace Cytelor.Drawing.GraphicsEditor
                 // lastSize is the base that proportional scaling measures from, so it is reset
                 // whenever a new size is assigned.
                 lastSize = drawingSize.ToSize();
+                safeAction = true;
+                widthNumericUpDown.Maximum = drawingSize.MaxWidth;
+                heightNumericUpDown.Maximum = drawingSize.MaxHeight;
+                widthNumericUpDown.Value = drawingSize.Width;
+                heightNumericUpDown.Value = drawingSize.Height;
+                proportionsCheckBox.Checked = drawingSize.ConstrainProportions;
+                safeAction = false;
                 drawingSize.ConstrainProportionsChanged += new EventHandler(drawingSize_ConstrainProportionsChanged);
                 drawingSize.HeightChanged += new EventHandler(drawingSize_HeightChanged);
                 drawingSize.MaxHeightChanged += new EventHandler(drawingSize_MaxHeightChanged);
