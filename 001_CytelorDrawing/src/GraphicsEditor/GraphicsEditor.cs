@@ -198,9 +198,9 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			return canvas.Width > canvasPanel.Width || canvas.Height > canvasPanel.Height;
 		}
 		public void FitCanvas() {
-			// Multiplies the current scale, so the fit ratio is relative to CanvasSize and the
-			// current zoom.
-			canvas.ViewScale *= GetFitCanvasScale();
+			// Sets the scale directly, since the fit ratio is relative to the unscaled
+			// CanvasSize.
+			canvas.ViewScale = GetFitCanvasScale();
 		}
 
 		public float GetFitCanvasScale() {
