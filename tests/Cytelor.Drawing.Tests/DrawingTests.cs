@@ -301,6 +301,10 @@ namespace Cytelor.Drawing.Tests
             brushDialog.Brush = hatch;
             Assert.Equal(DialogResult.OK, ShowAndAccept(brushDialog, () => { }, () => brushDialog.ShowDialog(null)));
             Assert.True(BrushesHelper.BrushesEquals(hatch, brushDialog.Brush));
+            // A hatch of another style shows its own colours in the hatch editor.
+            HatchBrush cross = new HatchBrush(HatchStyle.Cross, Color.Blue, Color.Yellow);
+            brushDialog.Brush = cross;
+            Assert.True(BrushesHelper.BrushesEquals(cross, FindControl<HatchBrushEditor>(brushDialog).Brush));
 
             // A gradient comes back with its angle.
             LinearGradientBrush vertical = new LinearGradientBrush(new Rectangle(0, 0, 10, 10), Color.Black, Color.White, 90f);

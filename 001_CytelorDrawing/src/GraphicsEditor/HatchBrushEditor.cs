@@ -58,9 +58,10 @@ namespace Cytelor.Drawing.GraphicsEditor
                     {
                         // The combo index is taken to equal the numeric HatchStyle value, so its
                         // items must be listed in enum order starting at zero.
-                        this.hatchBrushesComboBox.SelectedIndex = (int)this.brush.HatchStyle;
-                        this.color1ColorCombo.Color = this.brush.ForegroundColor;
-                        this.color2ColorCombo.Color = this.brush.BackgroundColor;
+                        HatchBrush loaded = this.brush;
+                        this.hatchBrushesComboBox.SelectedIndex = (int)loaded.HatchStyle;
+                        this.color1ColorCombo.Color = loaded.ForegroundColor;
+                        this.color2ColorCombo.Color = loaded.BackgroundColor;
                     }
                 }
             }
