@@ -19,6 +19,8 @@ namespace Cytelor.Drawing.GraphicsEditor
 		{
 			get
 			{
+				int parsed;
+				if(int.TryParse(Text, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return parsed;
 				return val;
 			}
 			set
