@@ -157,6 +157,11 @@ namespace Cytelor.Drawing.Tests
                 Bitmap blurred = new Bitmap(tool.Image);
                 canvas.ExecuteCommand("Bitmap.Pixelate", null);
                 Assert.NotEqual(0, CountDifferences(blurred, (Bitmap)tool.Image));
+                // An absolute pixel size of 0 leaves the picture as it is.
+                s.PixelateEffectValue = s.PixelateEffectValueType = 0;
+                Bitmap pixelated = new Bitmap(tool.Image);
+                canvas.ExecuteCommand("Bitmap.Pixelate", null);
+                Assert.Equal(0, CountDifferences(pixelated, (Bitmap)tool.Image));
             }
             finally
             {

@@ -79,13 +79,13 @@ namespace Cytelor.Drawing.GraphicsEditor
 				for (int j = 0; j < weight; j++)
 				{
 					// mask filling for current pixel
-					int xOffset = pixel - (i % pixel);
+					int xOffset = pixel == 0 ? 0 : pixel - (i % pixel);
 					if (i + xOffset > 0 && i + xOffset < height)
 						offset[i, j].X = xOffset;
 					else
 						offset[i, j].X = 0;
 
-					int yOffset = pixel - (j % pixel);
+					int yOffset = pixel == 0 ? 0 : pixel - (j % pixel);
 					if (j + yOffset > 0 && j + yOffset < weight)
 						offset[i, j].Y = yOffset;
 					else
