@@ -258,6 +258,27 @@ namespace Cytelor.Drawing.Tests
         }
 
         [Fact]
+        public void RulerTooSmallForItsTicksDrawsAndRedrawsWhenItsRangeChanges()
+        {
+            RulerTool narrow = new RulerTool();
+            Place(narrow, 0, 0, 1, 30);
+            RulerTool flat = new RulerTool();
+            ((RulerToolAppearance)flat.Appearance).Alignment = RulerAlignment.Left;
+            flat.SimpleScaleTo(0, 200);
+            using (Bitmap b = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                Assert.True(System.Threading.Tasks.Task.Run(() => narrow.Draw(g, 1)).Wait(5000), "a ruler 1 px wide never finished drawing");
+                flat.Draw(g, 1);
+            }
+
+            int redraws = 0;
+            narrow.RequestRedraw += delegate { redraws++; };
+            ((RulerToolAppearance)narrow.Appearance).Minimum = 10;
+            Assert.Equal(1, redraws);
+        }
+
+        [Fact]
         public void LookAlikeShapesTakeOneAppearanceChange()
         {
             Canvas canvas = NewCanvas();

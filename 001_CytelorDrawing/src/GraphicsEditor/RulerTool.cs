@@ -17,6 +17,12 @@ namespace Cytelor.Drawing.GraphicsEditor {
 
 		public RulerTool() {
 			Initialize();
+			RulerToolAppearance a = (RulerToolAppearance) Appearance;
+			a.AlignmentChanged  += AppearanceAlignmentChanged;
+			a.MinimumChanged  += AppearanceMinimumChanged;
+			a.MaximumChanged  += AppearanceMaximumChanged;
+			a.SmallStepChanged  += AppearanceSmallStepChanged;
+			a.LargeStepChanged  += AppearanceLargeStepChanged;
 		}
 		protected void Initialize() {
 		}
@@ -113,6 +119,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 					case RulerAlignment.Top:
 					case RulerAlignment.Bottom:
 						{
+							if ( h <= 0 ) break;
 							using ( Font f = new Font(FontFamily.GenericSansSerif, h/2.5f,  GraphicsUnit.Pixel) )
 							using ( SolidBrush fb = new SolidBrush( app.Pen.Color ) ) {
 								float yCenter = y;
@@ -128,10 +135,10 @@ namespace Cytelor.Drawing.GraphicsEditor {
 								// Pixels per minor step. Example: 20.8 px with LargeStep 10 and
 								// SmallStep 2 gives 20.8/5 = 4.16 px.
 								mStep = lStep / (app.LargeStep / app.SmallStep);
-								// A zero step would never advance the loops below, so drawing
-								// stops instead. A zero LargeStep or SmallStep in the divisions
-								// above yields infinity or NaN, not zero.
-								if ( lStep == 0 | mStep == 0 ) return;
+								// A zero or negative step would never reach the edge in the loops
+								// below, so drawing stops instead. A zero LargeStep or SmallStep in
+								// the divisions above yields infinity or NaN, not zero.
+								if ( lStep <= 0 | mStep <= 0 ) return;
 
 								if ( bottom ) {
 									yCenter += h - h / 3;
@@ -175,6 +182,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 						}
 					default:
 						{
+							if ( w <= 0 ) break;
 							using ( Font f = new Font(FontFamily.GenericSansSerif, w/3, GraphicsUnit.Pixel ) )
 							using ( SolidBrush fb = new SolidBrush( app.Pen.Color ) ) {
 								float xCenter = x;
@@ -187,7 +195,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 								// Same scaling as the horizontal case, applied to the height.
 								lStep = (h - pCenter.Width) / ( (app.Maximum - app.Minimum) / app.LargeStep );
 								mStep = lStep / (app.LargeStep / app.SmallStep);
-								if ( lStep == 0 | mStep == 0 ) return;
+								if ( lStep <= 0 | mStep <= 0 ) return;
 
 								if ( right ) {
 									xCenter += w - w / 3;
