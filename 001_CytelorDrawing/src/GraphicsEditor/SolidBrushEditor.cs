@@ -174,10 +174,9 @@ namespace Cytelor.Drawing.GraphicsEditor
 
 		private void solidColorCombo_ColorChanged(object sender, EventArgs e)
 		{
-			// Mutates the shared brush in place, then reassigns it only to raise BrushChanged.
-			brush.Color = solidColorCombo.Color;
+			// Assigns a new brush of the chosen colour, leaving the previous brush untouched.
 			safeAction = true;
-			this.Brush = brush;
+			this.Brush = new SolidBrush(solidColorCombo.Color);
 			safeAction = false;
 		}
 		
