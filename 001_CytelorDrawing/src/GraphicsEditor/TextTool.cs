@@ -115,8 +115,8 @@ namespace Cytelor.Drawing.GraphicsEditor
         {
             StringFormat sf = new StringFormat();
             
-            // For right-to-left cultures both axes are mirrored: Near and Far swap horizontally,
-            // and in most cases vertically too. Center never changes. Any alignment not listed
+            // For right-to-left cultures only the horizontal axis is mirrored: Near and Far swap
+            // horizontally, while the vertical axis is kept. Center never changes. Any alignment not listed
             // leaves both axes at the StringFormat defaults.
             bool rtl = System.Globalization.CultureInfo.CurrentCulture.TextInfo.IsRightToLeft;
             
@@ -124,17 +124,17 @@ namespace Cytelor.Drawing.GraphicsEditor
             {
                 case ContentAlignment.BottomCenter:
                     sf.Alignment = StringAlignment.Center;
-                    sf.LineAlignment = rtl ? StringAlignment.Near : StringAlignment.Far;
+                    sf.LineAlignment = StringAlignment.Far;
                     break;
                 
                 case ContentAlignment.BottomLeft:
                     sf.Alignment = rtl ? StringAlignment.Far : StringAlignment.Near;
-                    sf.LineAlignment = rtl ? StringAlignment.Near : StringAlignment.Far;
+                    sf.LineAlignment = StringAlignment.Far;
                     break;
                 
                 case ContentAlignment.BottomRight:
                     sf.Alignment = rtl ? StringAlignment.Near : StringAlignment.Far;
-                    sf.LineAlignment = rtl ? StringAlignment.Near : StringAlignment.Far;
+                    sf.LineAlignment = StringAlignment.Far;
                     break;
                 
                 case ContentAlignment.MiddleCenter:
@@ -154,17 +154,17 @@ namespace Cytelor.Drawing.GraphicsEditor
                 
                 case ContentAlignment.TopCenter:
                     sf.Alignment = StringAlignment.Center;
-                    sf.LineAlignment = rtl ? StringAlignment.Far : StringAlignment.Near;
+                    sf.LineAlignment = StringAlignment.Near;
                     break;
                 
                 case ContentAlignment.TopLeft:
                     sf.Alignment = rtl ? StringAlignment.Far : StringAlignment.Near;
-                    sf.LineAlignment = rtl ? StringAlignment.Far : StringAlignment.Near;
+                    sf.LineAlignment = StringAlignment.Near;
                     break;
                 
                 case ContentAlignment.TopRight:
                     sf.Alignment = rtl ? StringAlignment.Near : StringAlignment.Far;
-                    sf.LineAlignment = rtl ? StringAlignment.Far : StringAlignment.Near;
+                    sf.LineAlignment = StringAlignment.Near;
                     break;
             }
             
