@@ -75,7 +75,10 @@ namespace Cytelor.Drawing.GraphicsEditor
                 {
                     // Any load failure, including an unresolved path, ends in the catch below. The
                     // item then shows the message instead of failing the draw.
-                    image = new Bitmap(System.Drawing.Image.FromFile(GetFileName()));
+                    using (System.Drawing.Image loaded = System.Drawing.Image.FromFile(GetFileName()))
+                    {
+                        image = new Bitmap(loaded);
+                    }
                 }
                 catch (Exception ex)
                 {
