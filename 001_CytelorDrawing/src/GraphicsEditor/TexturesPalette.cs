@@ -106,9 +106,9 @@ namespace Cytelor.Drawing.GraphicsEditor
                     throw new DirectoryNotFoundException("Cannot locate Textures directory");
                 }
 
-                // The preset keeps the chosen file's name but goes in the textures directory. Its
-                // content is always saved as PNG, whatever the extension.
-                string newPreset = Path.Combine(dirName, Path.GetFileName(dialog.FileName));
+                // The preset keeps the chosen file's name with a .png extension but goes in the
+                // textures directory. Its content is always saved as PNG.
+                string newPreset = Path.Combine(dirName, Path.ChangeExtension(Path.GetFileName(dialog.FileName), ".png"));
 
                 try
                 {
