@@ -114,9 +114,8 @@ namespace Cytelor.Drawing.GraphicsEditor
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (int)((long)(base.GetHashCode()) +
-				(long)(shadow.GetHashCode() + glow.GetHashCode()))
-				/ 3;
+			return (int)((long)(shadow.GetHashCode()) * 3 +
+				(long)(glow.GetHashCode()));
 		}
 
 		#region ICloneable Members
