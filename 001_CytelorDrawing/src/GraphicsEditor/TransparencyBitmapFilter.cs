@@ -6,7 +6,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 
 	/// <summary>
 	/// Sets each pixel's alpha byte to a linear ramp from 0 to 255 across the bitmap, in the chosen
-	/// direction, and changes the bitmap in place.
+	/// direction, and changes the bitmap in place; a bitmap without alpha is changed in a 32bpp ARGB copy.
 	/// </summary>
 	public class TransparencyBitmapFilter : BitmapFilter {
 	
@@ -28,6 +28,9 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		public override unsafe Bitmap Apply(Bitmap b) {
 			
 			BitmapData data;
+
+			if (!Image.IsAlphaPixelFormat(b.PixelFormat))
+				b = new Bitmap(b);
 
 			// The bits are locked as 32bpp ARGB, so each pixel is 4 bytes with alpha at offset 3.
 			data = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
@@ -169,7 +172,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 					break;
 			}
 			
-			// The bits must be unlocked before the bitmap can be used again; the same instance is
+			// The bits must be unlocked before the bitmap can be used again; the changed instance is
 			// returned.
 			b.UnlockBits(data);
 			
