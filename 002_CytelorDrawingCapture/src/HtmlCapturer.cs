@@ -191,6 +191,7 @@ namespace Cytelor.Drawing.Capture
                                     nG.DrawImage(img, -5, 0);
                                     DeleteObject(hBmp);
                                     mG.DrawImage(tmpImg, currentLeft + offsetx, currentTop + offsety);
+                                    img.Dispose();
                                 }
                             }
                         }
@@ -198,6 +199,7 @@ namespace Cytelor.Drawing.Capture
                         {
                             DeleteObject(hBmp);
                             mG.DrawImage(img, currentLeft + offsetx, currentTop + offsety);
+                            img.Dispose();
                         }
                     }
                 }
