@@ -14,9 +14,9 @@ namespace Cytelor.Drawing.Capture {
 
 			IECapturer.UpdateBrowsers();
 			PopulateWindows();
-			IECapturer.BrowsersChanged += delegate {
-				PopulateWindows();
-			};
+			EventHandler browsersChanged = delegate { PopulateWindows(); };
+			IECapturer.BrowsersChanged += browsersChanged;
+			this.Disposed += delegate { IECapturer.BrowsersChanged -= browsersChanged; };
 			IECapturer c = new IECapturer();
 			// With no open windows the capturer starts with no selected browser.
 			if (IECapturer.Browsers.Length > 0) {
