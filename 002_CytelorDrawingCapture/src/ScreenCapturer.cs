@@ -217,7 +217,7 @@ namespace Cytelor.Drawing.Capture
                         //Cursor
                         if (cursorScreenNumber == i)
                         {
-                            tools.Add(GetCursor(cursorPosition));
+                            tools.Add(GetCursor(new Point(cursorPosition.X + widthMove - bitmaps[i].Width, cursorPosition.Y)));
                         }
                     }
                 }
@@ -258,7 +258,7 @@ namespace Cytelor.Drawing.Capture
                         //Cursor
                         if (cursorScreenNumber == i)
                         {
-                            toolsList.Add(GetCursor(cursorPosition));
+                            toolsList.Add(GetCursor(new Point(cursorPosition.X, cursorPosition.Y + heightMove - bitmaps[i].Height)));
                         }
                     }
 
@@ -270,12 +270,17 @@ namespace Cytelor.Drawing.Capture
                 // draw in a cascade
 
                 finalSize = bitmaps[0].Size;
-                // Cascade: each further screen adds a tenth of its own size; 1920x1080 then
-                // 1280x1024 gives 2048x1182. With no screens, bitmaps[0] would throw.
+                // Cascade: each screen is offset by tenths of the earlier screens' sizes and the
+                // canvas covers the farthest edge; 1920x1080 then 1280x1024 gives 1920x1132.
+                // With no screens, bitmaps[0] would throw.
+                int offsetX = 0;
+                int offsetY = 0;
                 for (int i = 1; i < bitmaps.Count; i++)
                 {
-                    finalSize.Width += bitmaps[i].Width / 10;
-                    finalSize.Height += bitmaps[i].Height / 10;
+                    offsetX += bitmaps[i - 1].Width / 10;
+                    offsetY += bitmaps[i - 1].Height / 10;
+                    finalSize.Width = Math.Max(finalSize.Width, offsetX + bitmaps[i].Width);
+                    finalSize.Height = Math.Max(finalSize.Height, offsetY + bitmaps[i].Height);
                 }
 
                 Bitmap finalBitmap = new Bitmap(finalSize.Width, finalSize.Height);
@@ -303,7 +308,7 @@ namespace Cytelor.Drawing.Capture
                         //Cursor
                         if (cursorScreenNumber == i)
                         {
-                            toolsList.Add(GetCursor(cursorPosition));
+                            toolsList.Add(GetCursor(new Point(cursorPosition.X + widthMove - bitmaps[i].Width / 10, cursorPosition.Y + heightMove - bitmaps[i].Height / 10)));
                         }
                     }
                     return new FileDrawing[] { BuildDrawing(finalSize, toolsList.ToArray(), string.Empty) };
