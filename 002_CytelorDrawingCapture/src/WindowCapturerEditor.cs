@@ -26,9 +26,10 @@ namespace Cytelor.Drawing.Capture
             // it through WindowProcessesChanged, which may fire from another thread.
             WindowCapturer.UpdateProcesses();
             PopulateWindows();
-            WindowCapturer.WindowProcessesChanged += delegate(object sender, EventArgs e)
+            WindowCapturer.WindowProcessesChanged += WindowCapturer_WindowProcessesChanged;
+            this.Disposed += delegate(object sender, EventArgs e)
             {
-                PopulateWindows();
+                WindowCapturer.WindowProcessesChanged -= WindowCapturer_WindowProcessesChanged;
             };
 
             // Default Settings
@@ -38,6 +39,11 @@ namespace Cytelor.Drawing.Capture
             if (WindowCapturer.WindowProcesses.Length > 0)
                 wc.SelectedProcess = WindowCapturer.WindowProcesses[0];
             this.Capturer = wc;
+        }
+
+        private void WindowCapturer_WindowProcessesChanged(object sender, EventArgs e)
+        {
+            PopulateWindows();
         }
 
         private void PopulateWindows()
@@ -77,6 +83,8 @@ namespace Cytelor.Drawing.Capture
             {
                 try
                 {
+                    if (windowComboBox.SelectedItem == null)
+                        return;
                     System.Diagnostics.Process selectedProcess = ((Window)windowComboBox.SelectedItem).Process;
 
                     // On an exited process, the list is refreshed and the old index is reselected,
