@@ -41,19 +41,23 @@ namespace Cytelor.Drawing.Publish
 				{
 					throw new DirectoryNotFoundException("Cannot locate Icons directory");
 				}
-				// A chosen file with the same name as an existing preset replaces it.
-				string newFile = Path.Combine(imagesPath, Path.GetFileName(dialog.FileName));
+				// A chosen file with the same name as an existing preset replaces it. The preset
+				// takes a .png extension, as the board lists only PNG files.
+				string newFile = Path.Combine(imagesPath, Path.ChangeExtension(Path.GetFileName(dialog.FileName), ".png"));
 				try
 				{
-					System.Drawing.Image img = System.Drawing.Image.FromFile(dialog.FileName);
-					// The image is saved as PNG data whatever its file extension.
-					img.Save(newFile, System.Drawing.Imaging.ImageFormat.Png);
+					using (System.Drawing.Image img = System.Drawing.Image.FromFile(dialog.FileName))
+					{
+						// The image is saved as PNG data whatever its file extension.
+						img.Save(newFile, System.Drawing.Imaging.ImageFormat.Png);
+					}
 				}
 				catch (Exception)
 				{
 					MessageBox.Show(this.ParentForm, "Please try other image. \nIf it will be continue, address to support.", "Cannot load image", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return null;
 				}
-				// The preset is added and its path returned even when loading or saving failed
+				// The preset is added and its path returned only when loading and saving succeeded
 				// above.
 				this.AddPreset(new ThumbnailIconBoardItem(newFile));
                 return newFile;
