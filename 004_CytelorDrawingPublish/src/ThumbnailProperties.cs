@@ -248,8 +248,11 @@ namespace Cytelor.Drawing.Publish
 			try
 			{
                 // Copying into a new Bitmap yields a bitmap separate from the image read by
-                // Image.FromFile.
-                bmp = new Bitmap(Image.FromFile(path));
+                // Image.FromFile, which is disposed so the file is not left locked.
+                using (Image icon = Image.FromFile(path))
+                {
+                    bmp = new Bitmap(icon);
+                }
             }
             catch (Exception ex)
             {
@@ -324,9 +327,8 @@ namespace Cytelor.Drawing.Publish
         }
 
         /// <summary>
-        /// Scales the preview so its shorter side fills the thumbnail and centres the longer side,
-        /// cropping it. Example: a 400x200 preview in 160x160 gives scale 0.8, size 320x160, x =
-        /// -(200/2)*0.8 = -80.
+        /// Scales the preview so it covers the thumbnail and centres it, cropping the rest.
+        /// Example: a 400x200 preview in 160x160 gives scale 0.8, size 320x160, x = (160-320)/2 = -80.
         /// </summary>
         private Rectangle GetNoBorderBounds(Rectangle bounds)
         {
@@ -334,23 +336,21 @@ namespace Cytelor.Drawing.Publish
 			Rectangle drect = Rectangle.Empty;
             if (bounds.Width > bounds.Height)
             {
-                scaleFactor = (float)this.Size.Height / (float)bounds.Height;
-				// The half-difference uses integer division before scaling, so an odd difference
-				// loses half a pixel.
-				drect.Location = Point.Ceiling(new PointF((-(bounds.Width - bounds.Height) / 2) * scaleFactor, 0));
+                scaleFactor = Math.Max((float)this.Size.Width / (float)bounds.Width, (float)this.Size.Height / (float)bounds.Height);
+				drect.Location = Point.Ceiling(new PointF((this.Size.Width - bounds.Width * scaleFactor) / 2, (this.Size.Height - bounds.Height * scaleFactor) / 2));
             }
             else
             {
-                scaleFactor = (float)this.Size.Width / (float)bounds.Width;
-				drect.Location = Point.Ceiling(new PointF(0, (-(bounds.Height - bounds.Width) / 2) * scaleFactor));
+                scaleFactor = Math.Max((float)this.Size.Width / (float)bounds.Width, (float)this.Size.Height / (float)bounds.Height);
+				drect.Location = Point.Ceiling(new PointF((this.Size.Width - bounds.Width * scaleFactor) / 2, (this.Size.Height - bounds.Height * scaleFactor) / 2));
 			}
 			drect.Size = Size.Ceiling(new SizeF(bounds.Width * scaleFactor, bounds.Height * scaleFactor));
             return drect;
         }
         
         /// <summary>
-        /// Scales the preview so its longer side fits and centres the shorter side, leaving bands.
-        /// Example: 400x200 in 160x160 gives scale 0.4, size 160x80, y = 100*0.4 = 40.
+        /// Scales the preview to fit inside the thumbnail and centres it, leaving bands.
+        /// Example: 400x200 in 160x160 gives scale 0.4, size 160x80, y = (160-80)/2 = 40.
         /// </summary>
         private Rectangle GetLeaveBorderBounds(Rectangle bounds)
         {
@@ -358,13 +358,13 @@ namespace Cytelor.Drawing.Publish
 			Rectangle drect = Rectangle.Empty;
 			if (bounds.Width > bounds.Height)
 			{
-                scaleFactor = (float)this.Size.Width / (float)bounds.Width;
-				drect.Location = Point.Ceiling(new PointF(0, ((bounds.Width - bounds.Height) / 2) * scaleFactor));
+                scaleFactor = Math.Min((float)this.Size.Width / (float)bounds.Width, (float)this.Size.Height / (float)bounds.Height);
+				drect.Location = Point.Ceiling(new PointF((this.Size.Width - bounds.Width * scaleFactor) / 2, (this.Size.Height - bounds.Height * scaleFactor) / 2));
 			}
 			else
 			{
-                scaleFactor = (float)this.Size.Height / (float)bounds.Height;
-				drect.Location = Point.Ceiling(new PointF(((bounds.Height - bounds.Width) / 2) * scaleFactor, 0));
+                scaleFactor = Math.Min((float)this.Size.Width / (float)bounds.Width, (float)this.Size.Height / (float)bounds.Height);
+				drect.Location = Point.Ceiling(new PointF((this.Size.Width - bounds.Width * scaleFactor) / 2, (this.Size.Height - bounds.Height * scaleFactor) / 2));
 			}
 			drect.Size = Size.Ceiling(new SizeF(bounds.Width * scaleFactor, bounds.Height * scaleFactor));
 			return drect;

@@ -98,6 +98,19 @@ namespace Cytelor.Drawing.Publish.Tests
                 AssertColor(Color.Lime, scaled, 10, 10);
                 AssertColor(Color.White, scaled, 60, 40);
             }
+
+            // A thumbnail wider than the drawing's proportions: the whole page fits between
+            // bands, or covers the thumbnail to its right edge.
+            ThumbnailProperties wide = Properties(ThumbnailFitType.LeaveBorder);
+            wide.Size = new Size(100, 40);
+            using (Bitmap fitted = wide.RenderThumbnail(drawing))
+            {
+                AssertColor(Color.White, fitted, 5, 20);
+                AssertColor(Color.Lime, fitted, 15, 20);
+            }
+            wide.FitType = ThumbnailFitType.NoBorder;
+            using (Bitmap covered = wide.RenderThumbnail(drawing))
+                AssertColor(Color.Lime, covered, 90, 20);
         }
     }
 }
