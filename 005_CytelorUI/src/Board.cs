@@ -385,6 +385,8 @@ namespace Cytelor.UI
 			// bar.
 			if (h > Height) {
 				w -= SystemInformation.VerticalScrollBarWidth;
+				cols = Math.Max(1, w / itemSizeWithDistance.Width);
+				h = ((Items.Length / cols) + 1) * itemSizeWithDistance.Height;
 			}
 
 			AutoScrollMinSize = new Size(w, h);
@@ -445,7 +447,10 @@ namespace Cytelor.UI
 			// Row-major index, counting the scroll offset through DisplayRectangle. With 17 px
 			// cells and a 68 px wide display, there are 4 columns, so point (40, 20) gives row 1,
 			// column 2, index 6. The result may be negative or past the last item.
-			return ((p.Y - DisplayRectangle.Y) / itemSizeWithDistance.Height) * (DisplayRectangle.Width / itemSizeWithDistance.Width) + (p.X - DisplayRectangle.X) / itemSizeWithDistance.Width;
+			int cols = Math.Max(1, DisplayRectangle.Width / itemSizeWithDistance.Width);
+			int col = (p.X - DisplayRectangle.X) / itemSizeWithDistance.Width;
+			if (col >= cols) return -1;
+			return ((p.Y - DisplayRectangle.Y) / itemSizeWithDistance.Height) * cols + col;
 		}
 		
 		public BoardItem GetItemAt(Point p)
