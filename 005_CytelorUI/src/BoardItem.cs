@@ -81,7 +81,8 @@ namespace Cytelor.UI
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return item.Equals(obj);
+			BoardItem other = obj as BoardItem;
+			return other != null ? item.Equals(other.item) : item.Equals(obj);
 		}
 
 		public override int GetHashCode()
