@@ -141,8 +141,12 @@ namespace Cytelor.UI
                 if (this.controlToExpand != null)
                 {
                     // Adopts the linked control's current visibility instead of forcing it, so
-                    // attaching a hidden panel shows the caption collapsed.
-                    this.Expanded = this.controlToExpand.Visible;
+                    // attaching a hidden panel shows the caption collapsed. A hidden parent makes
+                    // Visible read false, so the current state is kept then.
+                    if (this.controlToExpand.Parent == null || this.controlToExpand.Parent.Visible)
+                    {
+                        this.Expanded = this.controlToExpand.Visible;
+                    }
                 }
                 this.OnControlToExpandChanged(EventArgs.Empty);
             }
