@@ -96,6 +96,14 @@ namespace Cytelor.UI
                 // The CheckBox handler still checks or unchecks every item. Only its event is held
                 // back here.
                 silentAction = true;
+                if ( value.Value && checkBox.CheckState == CheckState.Indeterminate )
+                {
+                    // Checked is already true while mixed, so the CheckBox raises no event here.
+                    checkBox.CheckState = CheckState.Checked;
+                    safeAction = true;
+                    SetItemsChecked ( true );
+                    safeAction = false;
+                }
                 checkBox.Checked = value.Value;
                 silentAction = false;
 
