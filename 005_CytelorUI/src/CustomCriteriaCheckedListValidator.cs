@@ -6,8 +6,8 @@ namespace Cytelor.UI {
 
         /// <summary>
         /// Moves the CheckedIndicesChanged subscription from the old list to the new one, so
-        /// validity is recomputed on every check change. Assigning null would fail when
-        /// subscribing.
+        /// validity is recomputed on every check change. Assigning null only detaches the
+        /// old list.
         /// </summary>
         public override CheckedList ControlToValidate {
             get {
@@ -18,7 +18,9 @@ namespace Cytelor.UI {
                     this.controlToValidate.CheckedIndicesChanged -= this.controlToValidate_CheckedIndicesChanged;
                 }
                 base.ControlToValidate = value;
-                this.controlToValidate.CheckedIndicesChanged += this.controlToValidate_CheckedIndicesChanged;
+                if (this.controlToValidate != null) {
+                    this.controlToValidate.CheckedIndicesChanged += this.controlToValidate_CheckedIndicesChanged;
+                }
             }
         }
 
