@@ -163,6 +163,7 @@ namespace Cytelor.UI
 			// The size at load is taken as the undocked size; docking keeps it for the axis across
 			// the edge.
 			nodockingSize = Size;
+			PerformLayoutByOwner();
 		}
 
 		/// <summary>
@@ -171,7 +172,7 @@ namespace Cytelor.UI
 		/// </summary>
 		public void PerformLayoutByOwner()
 		{
-			if (layoutByOwner) {
+			if (layoutByOwner && Owner != null) {
 				DockStyle lastDockByOwner = dockByOwner;
 				// Cleared while reading AvailableBounds so this window's own strip is not taken
 				// out of the free area.
@@ -241,7 +242,7 @@ namespace Cytelor.UI
 		private void LayoutMoved()
 		{
 			// Comparamos si es un evento de move o resize usando el tama?o
-			if (lastSize == Size && layoutByOwner && !safeLocation) {
+			if (lastSize == Size && layoutByOwner && !safeLocation && Owner != null) {
 
 				// Por tema de coordenadas necesitamos saber la cara que estamos rodeando
 				// con el puntero del modo, pero el location no refleja eso
