@@ -31,12 +31,9 @@ namespace Cytelor.UI
             this.hotkeySelector.Visible = false;
             this.Controls.Add( this.hotkeySelector );
 
-            // Any change in the shared manager refills the list; the handler is never removed, so
-            // the manager keeps this control alive.
-            HotkeysManager.Instance.HotkeysChanged += delegate( object sender, EventArgs e )
-            {
-                Fill();
-            };
+            // Any change in the shared manager refills the list; the handler is removed when the
+            // control is disposed.
+            HotkeysManager.Instance.HotkeysChanged += this.HotkeysManager_HotkeysChanged;
 
             // Default resource lookup returns the key itself, so titles show raw keys until a real
             // callback is set.
@@ -66,6 +63,8 @@ namespace Cytelor.UI
         {
             if( disposing )
             {
+                HotkeysManager.Instance.HotkeysChanged -= this.HotkeysManager_HotkeysChanged;
+
                 if( this.hotkeySelector != null )
                 {
                     this.hotkeySelector.Dispose();
@@ -81,6 +80,11 @@ namespace Cytelor.UI
         public void Fill()
         {
             this.Fill( HotkeysManager.Instance.Hotkeys );
+        }
+
+        private void HotkeysManager_HotkeysChanged( object sender, EventArgs e )
+        {
+            Fill();
         }
 
         /// <summary>
