@@ -375,7 +375,7 @@ namespace Cytelor
 
 		private void HotkeysManager_ActionCall(object sender, ActionCallEventArgs e)
 		{
-			// The hook raises this on its own thread.
+			// The hook raises this inside its callback, which BeginInvoke leaves at once.
 			BeginInvoke((MethodInvoker)delegate {
 				switch (e.Hotkey.ActionKey) {
 					case "Capture.Screen": Capture(screenCapturer); break;

@@ -159,9 +159,9 @@ namespace Cytelor.UI
             //if target want to uninstall keyboard or mouse hook, and it installed, do uninstall it   
             if ((hooksInstalled & target) != 0)
             {
-                hook.Uninstall(target, false);
-                // XOR clears target's bits from the recorded flags.
-                HooksInstalled = HooksInstalled ^ target;
+                hook.Uninstall(target & hooksInstalled, false);
+                // Masking clears target's bits from the recorded flags.
+                HooksInstalled = HooksInstalled & ~target;
             }
         }
 
@@ -228,7 +228,8 @@ namespace Cytelor.UI
 				
 				buttton = MouseButtons.None;
 				
-				e.Handled = true;
+				// Only the hotkey's own key is swallowed; a modifier's release is passed on.
+				e.Handled = e.KeyCode == keys;
 			}
 			
 			// Keys and modifiers are cleared on every key release, so the combination is rebuilt
@@ -241,7 +242,7 @@ namespace Cytelor.UI
 		{
 			KeyPressEventArgs e = (KeyPressEventArgs)args;
 			if (keys != Keys.None 
-				&& keys != Keys.None 
+				&& hotkeyByKeys.ContainsKey(new KeysSet(keys, modifiers, buttton)) 
 				&& modifiers != Keys.None 
 				&& modifiers != Keys.None
 			   )
@@ -251,9 +252,14 @@ namespace Cytelor.UI
 		private void hook_KeyDown(object args)
 		{
 			KeyEventArgs e = (KeyEventArgs)args;
-			// Keys and modifiers accumulate by OR until the next KeyUp clears them.
-			keys |= e.KeyCode;
-			modifiers |= e.Modifiers;
+			// The hook reports a held modifier as a key of its own, so it is added to the modifiers;
+			// any other key replaces the previous one. Both hold until the next KeyUp clears them.
+			switch (e.KeyCode) {
+				case Keys.ShiftKey: case Keys.LShiftKey: case Keys.RShiftKey: modifiers |= Keys.Shift; break;
+				case Keys.ControlKey: case Keys.LControlKey: case Keys.RControlKey: modifiers |= Keys.Control; break;
+				case Keys.Menu: case Keys.LMenu: case Keys.RMenu: modifiers |= Keys.Alt; break;
+				default: keys = e.KeyCode; break;
+			}
 		}
 
 		private Point? mouseStart = null;
@@ -277,27 +283,27 @@ namespace Cytelor.UI
 		public HotkeysManager()
 		{
             hook = new UserActivityHook();
-			// Each handler runs on a new thread, so the hook callback returns without waiting for
-			// the matching logic.
+			// Each handler runs inside the hook callback, so events are processed in order and
+			// Handled is set before the callback returns.
 			hook.KeyDown += delegate(object sender, KeyEventArgs e)
 			{
-				new Thread(new ParameterizedThreadStart(hook_KeyDown)).Start(e);
+				hook_KeyDown(e);
 			};
 			hook.KeyPress += delegate(object sender, KeyPressEventArgs e)
 			{
-				new Thread(new ParameterizedThreadStart(hook_KeyPress)).Start(e);
+				hook_KeyPress(e);
 			};
 			hook.KeyUp += delegate(object sender, KeyEventArgs e)
 			{
-				new Thread(new ParameterizedThreadStart(hook_KeyUp)).Start(e);
+				hook_KeyUp(e);
 			};
 			hook.MouseDown += delegate(object sender, MouseEventArgs e)
 			{
-				new Thread(new ParameterizedThreadStart(hook_MouseDown)).Start(e);
+				hook_MouseDown(e);
 			};
 			hook.MouseUp += delegate(object sender, MouseEventArgs e)
 			{
-				new Thread(new ParameterizedThreadStart(hook_MouseUp)).Start(e);
+				hook_MouseUp(e);
 			};
            
 		}

@@ -19,8 +19,8 @@ namespace Cytelor.Tests
         [DllImport("user32.dll")]
         private static extern int StandInSendInput(int message, int a, int b, int data, int flags);
 
-        // HotkeysManager handles each hook event on a new thread of its own, so a release sent
-        // right after a press could be handled first; give each press time to land.
+        // HotkeysManager handles each hook event inside the hook callback; the pause keeps the
+        // events apart, as a user's are.
         private static void Send(int message, int a, int b)
         {
             StandInSendInput(message, a, b, 0, 0);
@@ -68,6 +68,38 @@ namespace Cytelor.Tests
                     Assert.Same(region, calls[1].Hotkey);
                     Assert.Equal(new System.Drawing.Rectangle(10, 20, 40, 60), calls[1].Region);
                 }
+            }
+            finally
+            {
+                manager.ActionCall -= record;
+                manager.UnisntallHook();
+                manager.Hotkeys = new Hotkey[0];
+            }
+        }
+
+        [Fact]
+        public void AModifierHeldWithAKeyFiresItsOwnHotkey()
+        {
+            HotkeysManager manager = HotkeysManager.Instance;
+            manager.InstallHook(HookTarget.Keyboard);
+            Hotkey screen = new Hotkey("Screen", "ScreenTitle", "ScreenDescription", Keys.PrintScreen, Keys.None, HookTarget.Keyboard);
+            Hotkey region = new Hotkey("Region", "RegionTitle", "RegionDescription", Keys.PrintScreen, Keys.Control, HookTarget.Keyboard);
+            manager.Hotkeys = new Hotkey[] { screen, region };
+            List<ActionCallEventArgs> calls = new List<ActionCallEventArgs>();
+            System.EventHandler<ActionCallEventArgs> record = delegate(object sender, ActionCallEventArgs e) { lock (calls) calls.Add(e); };
+            manager.ActionCall += record;
+            try
+            {
+                // The hotkey's key is swallowed when it fires; the modifier's release is passed on.
+                StandInSendInput(WM_KEYDOWN, (int)Keys.LControlKey, 0, 0, 0);
+                StandInSendInput(WM_KEYDOWN, (int)Keys.PrintScreen, 0, 0, 0);
+                Assert.Equal(1, StandInSendInput(WM_KEYUP, (int)Keys.PrintScreen, 0, 0, 0));
+                Assert.Equal(0, StandInSendInput(WM_KEYUP, (int)Keys.LControlKey, 0, 0, 0));
+                lock (calls)
+                    Assert.Same(region, Assert.Single(calls).Hotkey);
+                // Uninstalling both hooks where only one is installed leaves none recorded.
+                manager.UnisntallHook(HookTarget.Mouse | HookTarget.Keyboard);
+                Assert.Equal((HookTarget)0, manager.HooksInstalled);
             }
             finally
             {
