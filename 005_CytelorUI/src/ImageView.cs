@@ -53,7 +53,7 @@ namespace Cytelor.UI
 
         private void ResetImage()
         {
-            image = null;
+            this.Image = new Bitmap( 10, 10 );
         }
 
         [DefaultValue( 1.0f )]
