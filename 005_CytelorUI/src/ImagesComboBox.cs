@@ -20,7 +20,8 @@ namespace Cytelor.UI
             DrawMode = DrawMode.OwnerDrawFixed;
             // MenuHeight - 2 leaves 1 pixel above and below each image, because the item height is
             // the image height + 2.
-            ImageSize = new Size ( SystemInformation.MenuHeight - 2, SystemInformation.MenuHeight - 2 );
+            imageSize = new Size ( SystemInformation.MenuHeight - 2, SystemInformation.MenuHeight - 2 );
+            ItemHeight = imageSize.Height + 2;
         }
 
         public Size ImageSize
