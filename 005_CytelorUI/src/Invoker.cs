@@ -21,8 +21,8 @@ namespace Cytelor.UI
         public static void Invoke(Control control, NoParamenterInvoker method)
         {
             // In some marshalling cases, this can create a deadlock because the handle is not actually created
-            // at the time of the marshall.  Toss a standard op off to here to ensure the handle gets created.
-            if (!control.IsHandleCreated) { IntPtr handle = control.Handle; } 
+            // at the time of the marshall.  When no marshalling is required, run the method directly instead.
+            if (!control.InvokeRequired) { method(); return; }
             // Control.Invoke blocks until the method finishes on the control's thread.
             control.Invoke(method);
         }
@@ -35,8 +35,8 @@ namespace Cytelor.UI
         public static void Invoke<T>(Control control, SingleParamenterInvoker<T> method, T parameter)
         {
             // In some marshalling cases, this can create a deadlock because the handle is not actually created
-            // at the time of the marshall.  Toss a standard op off to here to ensure the handle gets created.
-            if (!control.IsHandleCreated) { IntPtr handle = control.Handle; } 
+            // at the time of the marshall.  When no marshalling is required, run the method directly instead.
+            if (!control.InvokeRequired) { method(parameter); return; }
             // The parameter is passed through Control.Invoke's argument array and must match T.
             control.Invoke(method, parameter);
         }
@@ -49,8 +49,8 @@ namespace Cytelor.UI
         public static void Invoke<T1, T2>(Control control, DoubleParamenterInvoker<T1, T2> method, T1 parameter1, T2 parameter2)
         {
             // In some marshalling cases, this can create a deadlock because the handle is not actually created
-            // at the time of the marshall.  Toss a standard op off to here to ensure the handle gets created.
-            if (!control.IsHandleCreated) { IntPtr handle = control.Handle; }
+            // at the time of the marshall.  When no marshalling is required, run the method directly instead.
+            if (!control.InvokeRequired) { method(parameter1, parameter2); return; }
             // Arguments are passed in declaration order to match the delegate signature.
             control.Invoke(method, parameter1, parameter2);
         }
