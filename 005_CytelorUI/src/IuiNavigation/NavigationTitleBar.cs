@@ -18,6 +18,7 @@ namespace Cytelor.UI.IuiNavigation
         private Stack<T> forwardStack = new Stack<T>();
         private ContextMenuStrip forwardContextMenu;
         private ContextMenuStrip backContextMenu;
+        private EventHandler idleHandler;
 
         public NavigationTitleBar()
         {
@@ -33,7 +34,8 @@ namespace Cytelor.UI.IuiNavigation
             // Button enablement is recomputed on every idle pass rather than after each stack
             // change, so buttons track history edits made through ClearBackStack or
             // ClearForwardStack too.
-            Application.Idle += delegate { SetEnabled(); };
+            idleHandler = delegate { SetEnabled(); };
+            Application.Idle += idleHandler;
         }
 
         /// <summary>
@@ -286,6 +288,13 @@ namespace Cytelor.UI.IuiNavigation
                 (HoverButton == buttons[2] && !buttons[2].Enabled))
                 HoverButton = null;
             this.Invalidate();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Application.Idle -= idleHandler;
+            base.Dispose(disposing);
         }
 
         private void FillBackMenu()
