@@ -52,10 +52,11 @@ namespace Cytelor.UI.IuiNavigation
 			this.menuTimer.Tick+=new EventHandler(menuTimer_Tick);
 			// A palette change drops the cached light and dark shades so they are recomputed from
 			// Color the next time they are read.
-			SystemEvents.PaletteChanged+=delegate(object sender, EventArgs e)
+			this.paletteChanged=delegate(object sender, EventArgs e)
 				{
 					this.lightColor=this.darkColor=Color.Empty;
 				};
+			SystemEvents.PaletteChanged+=this.paletteChanged;
 		}
 
 		/// <summary>
@@ -83,6 +84,7 @@ namespace Cytelor.UI.IuiNavigation
 		{
 			if(disposing)
 			{
+				SystemEvents.PaletteChanged-=this.paletteChanged;
 				// The default font and the title path are released only when components exists,
 				// which the constructor always sets.
 				if(this.components!=null)
@@ -98,6 +100,7 @@ namespace Cytelor.UI.IuiNavigation
 		}
 
 		private Font defaultFont;
+		private EventHandler paletteChanged;
 
 		/// <summary>
 		/// Gets the default Font object for this control.
@@ -139,7 +142,7 @@ namespace Cytelor.UI.IuiNavigation
 			}
 		}
 
-		protected List<NavigationButton> buttons;
+		protected List<NavigationButton> buttons=new List<NavigationButton>();
 
 		/// <summary>
 		/// Gets the buttons on the TitleBar.
@@ -257,12 +260,13 @@ namespace Cytelor.UI.IuiNavigation
 		/// <param name="e">A System.Windows.Forms.MouseEventArgs that contains the event data.</param>
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
+			base.OnMouseMove(e);
 			NavigationButton button = FindButton(e.X, e.Y);
 			// Only a change of the button under the cursor does any work. A disabled button never
 			// becomes the hover button, but its tooltip text is still shown.
 			if(!object.ReferenceEquals(this.hoverButton, button))
 			{
-				if(button!=null&&button.Enabled)
+				if(button==null||button.Enabled)
 				{
 					this.hoverButton=button;
 					Invalidate();
@@ -290,6 +294,7 @@ namespace Cytelor.UI.IuiNavigation
 		/// <param name="e">A System.Windows.Forms.MouseEventArgs that contains the event data.</param>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			base.OnMouseDown(e);
 			if(e.Button!=MouseButtons.Left)
 				return;
 			NavigationButton button = FindButton(e.X, e.Y);
@@ -315,12 +320,13 @@ namespace Cytelor.UI.IuiNavigation
 		/// <param name="e">A System.Windows.Forms.MouseEventArgs that contains the event data.</param>
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
+			base.OnMouseUp(e);
 			if(e.Button!=MouseButtons.Left)
 				return;
 			// Environment.TickCount is an int that wraps, but the subtraction runs unchecked, so
 			// the elapsed time stays correct across a wrap. A release within the timer interval
 			// counts as a click. A later release only stops the timer, because the long-press menu
-			// has already been shown or is due.
+			// has already been shown.
 			if(Environment.TickCount-this.ticks<this.menuTimer.Interval)
 			{
 				// The click is raised only while the control still holds mouse capture, and only
@@ -335,8 +341,7 @@ namespace Cytelor.UI.IuiNavigation
 					}
 				}
 			}
-			else
-				this.menuTimer.Stop();
+			this.menuTimer.Stop();
 			this.pushedButton=null;
 			Invalidate();
 		}
@@ -347,6 +352,7 @@ namespace Cytelor.UI.IuiNavigation
 		/// <param name="e">An EventArgs that contains the event data.</param>
 		protected override void OnMouseLeave(EventArgs e)
 		{
+			base.OnMouseLeave(e);
 			this.hoverButton=null;
 			Invalidate();
 		}
