@@ -192,7 +192,7 @@ namespace Cytelor.UI
             this.tableLayoutPanel.SetRowSpan(this.itemDisplay, 2);
             this.itemDisplay.Size = new Size(162, 44);
             this.itemDisplay.TabIndex = 5;
-            this.ItemChanged += new EventHandler(this.itemDisplay_ItemChanged);
+            this.itemDisplay.ItemChanged += new EventHandler(this.itemDisplay_ItemChanged);
             this.itemDisplay.DoubleClick += new EventHandler(this.changeButton_Click);
             // 
             // presetsLinkLabel
@@ -351,7 +351,8 @@ namespace Cytelor.UI
                     Controls.Remove(additionalOptionsControl);
                     // Removes the old control from the designer container as well, so a replaced
                     // control is not left sited on the form.
-                    components.Remove(additionalOptionsControl);
+                    if (components != null)
+                        components.Remove(additionalOptionsControl);
                 }
                 additionalOptionsControl = value;
                 if (additionalOptionsControl != null)

@@ -76,6 +76,16 @@ namespace Cytelor.Tests
                 Assert.True(palette.Height < expanded);
                 palette.PresetsExpanded = true;
                 Assert.Equal(expanded, palette.Height);
+
+                // An item dropped on the display becomes the palette's item.
+                Bitmap dropped = new Bitmap(8, 8);
+                ((BitmapDisplay)palette.Controls.Find("itemDisplay", true)[0]).Item = dropped;
+                Assert.Same(dropped, palette.Item);
+                // A second options control takes the first one's place.
+                palette.AdditionalOptionsControl = new Label();
+                Label options = new Label();
+                palette.AdditionalOptionsControl = options;
+                Assert.Same(options, palette.AdditionalOptionsControl);
             }
         }
 
