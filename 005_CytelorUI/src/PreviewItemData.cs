@@ -73,6 +73,11 @@ namespace Cytelor.UI
                 // and null cannot be used as a dictionary key.
                 IComparable val = t.GetProperty ( property ).GetValue ( item, null ) as IComparable;
 
+                if ( val == null )
+                {
+                    continue;
+                }
+
                 icons.Add ( GetPropertyIcon ( property, val ) );
             }
             return icons.ToArray ( );
