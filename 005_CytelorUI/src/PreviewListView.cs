@@ -116,6 +116,14 @@ namespace Cytelor.UI
                 selectedItems = SelectedItems;
             }
             
+            foreach (ListViewItem oldItem in Items)
+            {
+                IPreviewItem oldPreview = ((PreviewItemData)oldItem.Tag).Item;
+                oldPreview.BitmapChanged -= new EventHandler(item_BitmapChanged);
+                oldPreview.PropertyChanged -= new EventHandler<PropertyChangedEventArgs>(item_PropertyChanged);
+                oldPreview.TextChanged -= new EventHandler(item_TextChanged);
+            }
+
             Items.Clear();
             SuspendLayout();
 
@@ -311,12 +319,12 @@ namespace Cytelor.UI
                     // upward row by row.
                     int y = r2.Y - data.Item.PropertyIconSize.Height - 2;
 
-                    for (int i = 0; i < bmps.Length; i++)
+                    for (int i = 0; i < bmps.Length; )
                     {
                         // Fills one row left to right in steps of icon width plus 2, stopping at
-                        // the right edge less 8 or when icons run out; the outer loop then starts
+                        // the right edge less 8 (each row takes at least one) or when icons run out; the outer loop then starts
                         // the next row.
-                        for (int x = e.Bounds.X + 4; x < e.Bounds.Right - 8 && i < bmps.Length; x += data.Item.PropertyIconSize.Width + 2, i++)
+                        for (int x = e.Bounds.X + 4; (x == e.Bounds.X + 4 || x < e.Bounds.Right - 8) && i < bmps.Length; x += data.Item.PropertyIconSize.Width + 2, i++)
                         {
                             g.DrawImageUnscaled(bmps[i], x, y);
                         }
