@@ -158,11 +158,11 @@ namespace Cytelor.UI
 			
 			if (instance.Item.PropertyIconsKeys.Count > 0) {
 				Bitmap[] propertyIcons = instance.GetPropertyIcons();
-				int iconPositionY = runBounds.Y - instance.Item.PropertyIconSize.Height - 2;
+				int iconPositionY = runBounds.Bottom + 2;
 				
-				for (int i = 0; i < propertyIcons.Length; i++) {
-					for (int iconPositionX = textBounds.X + 4; iconPositionX < textBounds.Width - 8 && i < propertyIcons.Length; i++) {
-						g.DrawImageUnscaled(propertyIcons[i], textBounds.X + iconPositionX, iconPositionY);
+				for (int i = 0; i < propertyIcons.Length; ) {
+					for (int iconPositionX = textBounds.X + 4; (iconPositionX == textBounds.X + 4 || iconPositionX < textBounds.Right - 8) && i < propertyIcons.Length; i++) {
+						g.DrawImageUnscaled(propertyIcons[i], iconPositionX, iconPositionY);
 						iconPositionX += (instance.Item.PropertyIconSize.Width + 2);
 					}
 					
