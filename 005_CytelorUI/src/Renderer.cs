@@ -81,7 +81,10 @@ namespace Cytelor.UI
                 catch (InvalidOperationException)
                 {
                     InitRenderMode();
-                    DrawTreeViewGlyph(g, bounds, opened);
+                    if (VisualStylesEnabled && VisualStylesSupported)
+                        ControlPaint.DrawScrollButton(g, bounds, opened ? ScrollButton.Down : ScrollButton.Right, opened ? ButtonState.Flat | ButtonState.Pushed : ButtonState.Flat);
+                    else
+                        DrawTreeViewGlyph(g, bounds, opened);
                 }
             }
             else
