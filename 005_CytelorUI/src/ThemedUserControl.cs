@@ -110,7 +110,7 @@ namespace Cytelor.UI
             }
 
             this.SuspendLayout();
-            this.ClientSize = new Size(this.ClientSize.Width, maxHeight);
+            this.ClientSize = new Size(this.ClientSize.Width - (HasBorder ? SystemInformation.Border3DSize.Width * 2 : 0), maxHeight);
 
             FitPadding();
 

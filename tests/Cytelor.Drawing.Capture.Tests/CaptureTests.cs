@@ -213,6 +213,10 @@ namespace Cytelor.Drawing.Capture.Tests
                 CursorsComboBox cursors = Find<CursorsComboBox>(editor);
                 Assert.Equal(3 + ScreenCursor.GetCursors().Count(), cursors.Items.Count);
                 Assert.Equal("(None)", cursors.Items[0].ToString());
+                // Refitting to a child's new height keeps the editor's width.
+                int width = editor.Width;
+                editor.Controls[0].Height += 10;
+                Assert.Equal(width, editor.Width);
             }
             using (WindowCapturerEditor editor = new WindowCapturerEditor())
             {
