@@ -21,7 +21,7 @@ namespace Cytelor.Drawing.GraphicsEditor
         static IEnumerable<BoardItem> commonItems = null;
         public CustomPensBoard()
         {
-            // The handler is static and holds each board for as long as the type lives; clearing
+            // The handler is static and holds each board until it is disposed; clearing
             // Rendered makes every board redraw after the shared list changes.
             CommonItemsChanged += new EventHandler(CustomPensBoard_CommonItemsChanged);
         }
@@ -112,6 +112,7 @@ namespace Cytelor.Drawing.GraphicsEditor
         {
             // Saving only on explicit disposal keeps finalizer calls away from the settings.
             if (disposing) SaveCustomPens();
+            CommonItemsChanged -= CustomPensBoard_CommonItemsChanged;
             base.Dispose(disposing);
         }
     }
