@@ -282,8 +282,8 @@ namespace Cytelor.Drawing.Publish
                 }
             }
 
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            return response.StatusCode;
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                return response.StatusCode;
         }
 
         /// <summary>
@@ -300,8 +300,8 @@ namespace Cytelor.Drawing.Publish
             request.Credentials = parent.Credentials;
             request.Proxy = parent.Proxy;
             request.Method = WebRequestMethods.Ftp.MakeDirectory;
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            return response.StatusCode;
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                return response.StatusCode;
         }
     }
 }
