@@ -204,7 +204,7 @@ namespace Cytelor.Drawing.Capture
                 else
                 {
                     Cursor.Current.Draw(g, new Rectangle(
-                         (int)position.X, (int)position.Y,
+                         position.X, position.Y,
                          Cursor.Current.Size.Width, Cursor.Current.Size.Height));
                 }
             }
@@ -257,7 +257,7 @@ namespace Cytelor.Drawing.Capture
                     {
                         Cursor.Current.Draw(g, new Rectangle(
                         0, 0,
-                        (int)cursorBitmap.Width, (int)cursorBitmap.Height));
+                        cursorBitmap.Width, cursorBitmap.Height));
                     }
                 }
             }
@@ -292,7 +292,7 @@ namespace Cytelor.Drawing.Capture
         protected Cytelor.Drawing.GraphicsEditor.BitmapTool CreateTool(Bitmap bmp, float transparency)
         {
             Cytelor.Drawing.GraphicsEditor.BitmapTool bmpTool = new BitmapTool();
-            ((BitmapToolAppearance)(object)bmpTool.Appearance).Transparency = transparency;
+            ((BitmapToolAppearance)bmpTool.Appearance).Transparency = transparency;
             bmpTool.Image = bmp;
             bmpTool.FitToImage();
             bmpTool.SimpleMove(0, 0);

@@ -163,7 +163,7 @@ namespace Cytelor.Drawing.Capture
                     // overlap of the one below it.
                     for (int i = vDirCount; i >= 0; i--)
                     {
-                        nG = Graphics.FromImage((Image)image1);
+                        nG = Graphics.FromImage(image1);
                         hdc = nG.GetHdc();
 
                         setDocumentAttribute(htmlDocument, "scrollTop", (clientHeight - 5) * i);
@@ -186,7 +186,7 @@ namespace Cytelor.Drawing.Capture
                         {
                             using (Bitmap tmpImg = new Bitmap(img.Width, img.Height, PixelFormat.Format16bppRgb555))
                             {
-                                using (nG = Graphics.FromImage((Image)tmpImg))
+                                using (nG = Graphics.FromImage(tmpImg))
                                 {
                                     nG.DrawImage(img, -5, 0);
                                     DeleteObject(hBmp);
@@ -205,7 +205,7 @@ namespace Cytelor.Drawing.Capture
                 }
                 // Copy image to the final image
                 finalImage = new Bitmap(scrollWidth + offsetx, scrollHeight + offsety, PixelFormat.Format32bppArgb);
-                G = Graphics.FromImage((Image)finalImage);
+                G = Graphics.FromImage(finalImage);
                 G.DrawImage(image2, 0, 0, scrollWidth + offsetx, scrollHeight + offsety);
             }
             finally

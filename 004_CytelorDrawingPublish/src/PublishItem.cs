@@ -127,14 +127,14 @@ namespace Cytelor.Drawing.Publish
                 result.Replace(sHeight, "HEIGHT");
             }
 
-            string sAuthor = ((DrawingInformation)drawings[index].Information).Author;
+            string sAuthor = drawings[index].Information.Author;
             // An empty author or title is skipped, because every string contains the empty string.
             if (sAuthor.Length > 0 && name.Contains(sAuthor))
             {
                 result.Replace(sAuthor, "AUTHOR");
             }
 
-            string sTitle = ((DrawingInformation)drawings[index].Information).Title;
+            string sTitle = drawings[index].Information.Title;
             if (sTitle.Length > 0 && name.Contains(sTitle))
             {
                 result.Replace(sTitle, "TITLE");
@@ -200,7 +200,7 @@ namespace Cytelor.Drawing.Publish
             {
                 if (name.Contains("AUTHOR"))
                 {
-                    result.Replace("AUTHOR", ((DrawingInformation)drawings[index].Information).Author);
+                    result.Replace("AUTHOR", drawings[index].Information.Author);
                 }
             }
             else
@@ -213,7 +213,7 @@ namespace Cytelor.Drawing.Publish
             {
                 if (name.Contains("TITLE"))
                 {
-                    result.Replace("TITLE", ((DrawingInformation)drawings[index].Information).Title);
+                    result.Replace("TITLE", drawings[index].Information.Title);
                 }
             }
             else

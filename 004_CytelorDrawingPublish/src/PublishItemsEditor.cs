@@ -244,7 +244,7 @@ namespace Cytelor.Drawing.Publish
             safeAction = true;
 
             nameTextBox.Text = selectedItem.FormattedName;
-            previewPictureBox.Image = (Image)selectedItem.Encoder.GetPreview(0);
+            previewPictureBox.Image = selectedItem.Encoder.GetPreview(0);
 
             formatEncoderCombo.Drawing = drawings[selectedIndex];
             formatEncoderCombo.Encoder = (DrawingEncoder)selectedItem.Encoder.Clone();

@@ -179,10 +179,8 @@ namespace Cytelor.UI
             if (ActionCall != null) ActionCall(this, e);
         }
 		
-		private void hook_MouseUp(object args)
+		private void hook_MouseUp(MouseEventArgs e)
 		{
-			MouseEventArgs e = (MouseEventArgs)args;
-		
 			KeysSet ks = new KeysSet(keys, modifiers, buttton);
 			// The event fires only after a matching MouseDown set mouseStart. The rectangle spans
 			// the press and release points in screen coordinates. Afterwards the combination
@@ -202,10 +200,8 @@ namespace Cytelor.UI
 			}
 		}
 		
-		private void hook_MouseDown(object args)
+		private void hook_MouseDown(MouseEventArgs e)
 		{
-			MouseEventArgs e = (MouseEventArgs)args;
-		
 			KeysSet ks = new KeysSet(keys, modifiers, e.Button);
 			// The button and press point are recorded only when keys, modifiers and this button
 			// together form a registered hotkey.
@@ -216,10 +212,8 @@ namespace Cytelor.UI
 			}
 		}
 		
-		private void hook_KeyUp(object args)
+		private void hook_KeyUp(KeyEventArgs e)
 		{
-			KeyEventArgs e = (KeyEventArgs)args;
-		
 			KeysSet ks = new KeysSet(keys, modifiers, buttton);
 			// The Keys.None check keeps a mouse-only hotkey from firing on key release.
 			if (hotkeyByKeys.ContainsKey(ks) && keys != Keys.None)
@@ -238,9 +232,8 @@ namespace Cytelor.UI
 			modifiers = Keys.None;
 		}
 		
-		private void hook_KeyPress(object args)
+		private void hook_KeyPress(KeyPressEventArgs e)
 		{
-			KeyPressEventArgs e = (KeyPressEventArgs)args;
 			if (keys != Keys.None 
 				&& hotkeyByKeys.ContainsKey(new KeysSet(keys, modifiers, buttton)) 
 				&& modifiers != Keys.None 
@@ -249,9 +242,8 @@ namespace Cytelor.UI
 				e.Handled = true;
 		}
 		
-		private void hook_KeyDown(object args)
+		private void hook_KeyDown(KeyEventArgs e)
 		{
-			KeyEventArgs e = (KeyEventArgs)args;
 			// The hook reports a held modifier as a key of its own, so it is added to the modifiers;
 			// any other key replaces the previous one. Both hold until the next KeyUp clears them.
 			switch (e.KeyCode) {

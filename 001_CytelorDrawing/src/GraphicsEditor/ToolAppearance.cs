@@ -114,8 +114,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (int)((long)(shadow.GetHashCode()) * 3 +
-				(long)(glow.GetHashCode()));
+			return shadow.GetHashCode() * 3 + glow.GetHashCode();
 		}
 
 		#region ICloneable Members

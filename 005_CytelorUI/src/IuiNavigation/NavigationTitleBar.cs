@@ -57,11 +57,11 @@ namespace Cytelor.UI.IuiNavigation
             {
                 // Relies on the fixed order built by GetDefaultToolbarButtonSet: index 0 back, 1
                 // forward, 2 home.
-                return ((NavigationButton)buttons[2]).Visible;
+                return buttons[2].Visible;
             }
             set
             {
-                ((NavigationButton)buttons[2]).Visible = value;
+                buttons[2].Visible = value;
             }
         }
 

@@ -35,11 +35,9 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
             else
             {
                 Tool[] tools = Context.GetTools();
-                var group = Context;
-                // The group is taken before the tools leave the canvas, and is then added in their
-                // place.
+                // The group's tools leave the canvas, and the group itself is added in their place.
                 owner.SafelyRemove(tools);
-                owner.SafelyAdd(group);
+                owner.SafelyAdd(Context);
             }
             return true;
         }

@@ -73,7 +73,6 @@ namespace Cytelor.Drawing.GraphicsEditor.Commands
 		protected override bool SubExecute()
 		{
 			TextTool tool = (TextTool)((object[])this.Parameter)[1];
-			TextToolAppearance oldAppearance = (TextToolAppearance)tool.Appearance;
 			tool.Appearance = (TextToolAppearance)this.Context[0];
 			tool.Content = (string)this.Context[1];
 			return true;
