@@ -173,8 +173,8 @@ namespace Cytelor.Drawing.Capture
                         object top1 = getDocumentAttribute(htmlDocument, "scrollTop");
                         currentTop = (int)top1;
 
-                        // Flag 1 is PW_CLIENTONLY, so only the client area is printed into image1.
-                        PrintWindow(hWnd, hdc, 1);
+                        // PW_CLIENTONLY prints only the client area into image1.
+                        PrintWindow(hWnd, hdc, PW_CLIENTONLY);
                         nG.ReleaseHdc(hdc);
                         nG.Flush();
                         // GetHbitmap creates a GDI bitmap that must be freed with DeleteObject.

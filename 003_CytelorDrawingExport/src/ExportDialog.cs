@@ -180,7 +180,7 @@ namespace Cytelor.Drawing.Export
 			if (this.treeView.SelectedNode.Parent.Index == 0)
 				format = this.treeView.SelectedNode.Index;
 			else
-				format = this.treeView.SelectedNode.Index + 5;
+				format = this.treeView.SelectedNode.Index + (int)ExportFormat.AnimatedGif;
 
 			Properties.Settings.Default.ExportFormat = format;
 		}

@@ -41,17 +41,17 @@ namespace Cytelor.Drawing.Export
 
 			var images = GetBitmaps();
 			Encoder encoderParameter = Encoder.SaveFlag;
-			parameters.Param[2] = new EncoderParameter(encoderParameter, 18L);
+			parameters.Param[2] = new EncoderParameter(encoderParameter, (long)EncoderValue.MultiFrame);
 			images[0].Save(stream, codec, parameters);
 
 			for (int i = 1; i < images.Length; i++)
 			{
-				parameters.Param[2] = new EncoderParameter(encoderParameter, 23L);
+				parameters.Param[2] = new EncoderParameter(encoderParameter, (long)EncoderValue.FrameDimensionPage);
 				// SaveAdd is always called on the first image, which owns the open stream.
 				images[0].SaveAdd(images[i], parameters);
 			}
 
-			parameters.Param[2] = new EncoderParameter(encoderParameter, 20L);
+			parameters.Param[2] = new EncoderParameter(encoderParameter, (long)EncoderValue.Flush);
 			images[0].SaveAdd(parameters);
 		}
 	}

@@ -27,14 +27,14 @@ namespace Cytelor.Drawing.GraphicsEditor
         protected override void FillItems()
         {
             Items.AddRange(Enum.GetNames(typeof(WrapMode)));
-            // Removes the fifth name; GetBrushes yields the first four modes in the same order so
+            // Removes Clamp, the fifth name; GetBrushes yields the first four modes in the same order so
             // items and brushes line up.
-            Items.RemoveAt(4); // Clamp
+            Items.RemoveAt((int)WrapMode.Clamp);
         }
 
         public override IEnumerable<Brush> GetBrushes()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < (int)WrapMode.Clamp; i++)
                 yield return new TextureBrush(image, (WrapMode)i);
         }
     }
