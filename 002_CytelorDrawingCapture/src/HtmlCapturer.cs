@@ -124,9 +124,9 @@ namespace Cytelor.Drawing.Capture
                 int currentTop = 0;
                 int currentLeft = 0;
                 int vDirCount = 0;//vertical loop section
-                IntPtr IParenthWnd = (IntPtr)(browser.HWND);
-                int hWndValue = IParenthWnd.ToInt32();
-                IntPtr hWnd = GetWindow(IParenthWnd, GW_CHILD);
+                IntPtr browserHwnd = (IntPtr)(browser.HWND);
+                int hWndValue = browserHwnd.ToInt32();
+                IntPtr hWnd = GetWindow(browserHwnd, GW_CHILD);
                 StringBuilder className = new StringBuilder(256);
                 // Walks the browser window's children to the "Shell DocObject View" window. Its
                 // "Internet Explorer_Server" child is the one PrintWindow renders.

@@ -244,13 +244,13 @@ namespace Cytelor.Drawing.Export
 		/// Only format nodes carry an editor in Tag. The group nodes are refused, so SelectedNode
 		/// always has a parent.
 		/// </summary>
-		void treeView1_BeforeSelect(object sender, TreeViewCancelEventArgs e)
+		void treeView_BeforeSelect(object sender, TreeViewCancelEventArgs e)
 		{
 			if (e.Node.Tag == null)
 				e.Cancel = true;
 		}
 
-		void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+		void treeView_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			// navigationBar_Navigate sets SelectedNode itself. This check stops the two handlers
 			// from driving each other in a loop.

@@ -64,23 +64,23 @@ namespace Cytelor.UI
             // MultiSelect is off, so several matches leave only the last one selected.
             this.SelectedItems.Clear();
 
-            foreach (ListViewItem itax in Items)
+            foreach (ListViewItem lvItem in Items)
             {                
-                if (((PreviewItemData)itax.Tag).Item == item)
+                if (((PreviewItemData)lvItem.Tag).Item == item)
                 {
-                    itax.Selected = true;
-                    EnsureVisible(itax.Index);
+                    lvItem.Selected = true;
+                    EnsureVisible(lvItem.Index);
                 }
             }
         }
 
         public ListViewItem FindItem(IPreviewItem item)
         {
-            foreach (ListViewItem itax in Items)
+            foreach (ListViewItem lvItem in Items)
             {                
-                if (((PreviewItemData)itax.Tag).Item == item)
+                if (((PreviewItemData)lvItem.Tag).Item == item)
                 {
-                    return itax;
+                    return lvItem;
                 }
             }
 
@@ -91,9 +91,9 @@ namespace Cytelor.UI
         {
             PreviewItemData data = null;
 
-            foreach (ListViewItem itax in Items)
+            foreach (ListViewItem lvItem in Items)
             {
-                data = (PreviewItemData)itax.Tag;
+                data = (PreviewItemData)lvItem.Tag;
                 if (data.Item == item)
                 {
                     return data;

@@ -429,7 +429,7 @@ namespace Cytelor.UI
                         return 0;
 
                     //Marshall the data from callback.
-                    MouseLLHookStruct mouseStGook = (MouseLLHookStruct)Marshal.PtrToStructure(lParam, typeof(MouseLLHookStruct));
+                    MouseLLHookStruct mouseHookStruct = (MouseLLHookStruct)Marshal.PtrToStructure(lParam, typeof(MouseLLHookStruct));
                     
 			        //detect button clicks
     			    MouseButtons button = MouseButtons.None;
@@ -490,7 +490,7 @@ namespace Cytelor.UI
                     }
 
                     //Create event arguments.
-                    MouseEventArgs e = new MouseEventArgs(button, clickCount, mouseStGook.pt.x, mouseStGook.pt.y, mouseDelta);
+                    MouseEventArgs e = new MouseEventArgs(button, clickCount, mouseHookStruct.pt.x, mouseHookStruct.pt.y, mouseDelta);
                     
                     // X and Y in e are screen coordinates, not relative to any window.
                     switch (act)
@@ -549,7 +549,7 @@ namespace Cytelor.UI
 		        {
 		            
                     //Marshall the data from callback.
-			        KeyboardHookStruct hooKeyboardHookStruct = (KeyboardHookStruct)Marshal.PtrToStructure(lParam, 
+			        KeyboardHookStruct keyboardHookStruct = (KeyboardHookStruct)Marshal.PtrToStructure(lParam, 
                         typeof(KeyboardHookStruct));
 			        if (KeyDown != null)
                         {
@@ -560,7 +560,7 @@ namespace Cytelor.UI
 					            // keyData holds only the virtual key code, which is below 256, so
 					            // Modifiers on these args is always Keys.None. A held Shift
 					            // arrives as its own event carrying Keys.ShiftKey.
-					            Keys keyData = (Keys)hooKeyboardHookStruct.vkCode;
+					            Keys keyData = (Keys)keyboardHookStruct.vkCode;
 					            KeyEventArgs e = new KeyEventArgs(keyData);
 					            KeyDown(this, e);
 					
@@ -587,11 +587,11 @@ namespace Cytelor.UI
 					    byte[] inBuffer = new byte[2];
 					    // A return of 1 means exactly one character was produced. A return of 0
 					    // (no translation) or 2 (dead key plus character) raises no KeyPress.
-					    if (ToAscii(hooKeyboardHookStruct.vkCode, 
-						    hooKeyboardHookStruct.scanCode, 
+					    if (ToAscii(keyboardHookStruct.vkCode, 
+						    keyboardHookStruct.scanCode, 
 						    keyState, 
 						    inBuffer, 
-						    hooKeyboardHookStruct.flags) == 1)
+						    keyboardHookStruct.flags) == 1)
 					    {
 						    char key = (char)inBuffer[0];
                             // Letters are upper-cased when exactly one of Shift and Caps Lock
@@ -612,7 +612,7 @@ namespace Cytelor.UI
                         // WM_SYSKEYUP is included for the same reason as WM_SYSKEYDOWN above.
                         if ((wParam == WM_KEYUP || wParam == WM_SYSKEYUP))
                         {
-                            Keys keyData = (Keys)hooKeyboardHookStruct.vkCode;
+                            Keys keyData = (Keys)keyboardHookStruct.vkCode;
                             KeyEventArgs e = new KeyEventArgs(keyData);
                             KeyUp(this, e);
                             handled = handled || e.Handled;

@@ -50,7 +50,7 @@ namespace Cytelor.Drawing.GraphicsEditor
             this.glowCheckBox.TabIndex = 12;
             this.glowCheckBox.Text = "Glow";
             this.glowCheckBox.UseVisualStyleBackColor = true;
-            this.glowCheckBox.CheckedChanged += new System.EventHandler(this.glowCheckBox2_CheckedChanged);
+            this.glowCheckBox.CheckedChanged += new System.EventHandler(this.glowCheckBox_CheckedChanged);
             // 
             // shadowCheckBox
             // 

@@ -71,7 +71,7 @@ namespace Cytelor.Drawing.GraphicsEditor
             OnShadowChanged(EventArgs.Empty);
         }
 
-        private void glowCheckBox2_CheckedChanged(object sender, EventArgs e)
+        private void glowCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             OnGlowChanged(EventArgs.Empty);
         }

@@ -780,9 +780,9 @@ namespace Cytelor.UI.IuiNavigation
 				{
 					// The bottom gradient spans only a quarter of the height. It repeats below
 					// that, flipped by TileFlipX.
-					Rectangle ulvr=new Rectangle(bottomRect.Left, bottomRect.Top, bottomRect.Width, this.Height/4);
+					Rectangle bottomGradientRect=new Rectangle(bottomRect.Left, bottomRect.Top, bottomRect.Width, this.Height/4);
 					topBrush=new LinearGradientBrush(topRect, BackColor, this.Color, LinearGradientMode.Vertical);
-					bottomBrush=new LinearGradientBrush(ulvr, this.DarkColor, this.LightColor, LinearGradientMode.Vertical);
+					bottomBrush=new LinearGradientBrush(bottomGradientRect, this.DarkColor, this.LightColor, LinearGradientMode.Vertical);
 					((LinearGradientBrush)bottomBrush).WrapMode=WrapMode.TileFlipX;
 				}
 				else
