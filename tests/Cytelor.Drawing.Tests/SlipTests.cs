@@ -16,7 +16,7 @@ using Xunit;
 namespace Cytelor.Drawing.Tests
 {
     /// <summary>
-    /// Saving, grouping, tools and editor faults: each test fails while its slip is in place.
+    /// Saving, grouping, tools and editor behaviour.
     /// </summary>
     public class SlipTests
     {
