@@ -116,8 +116,8 @@ namespace Cytelor.Drawing.GraphicsEditor
             StringFormat sf = new StringFormat();
             
             // For right-to-left cultures only the horizontal axis is mirrored: Near and Far swap
-            // horizontally, while the vertical axis is kept. Center never changes. Any alignment not listed
-            // leaves both axes at the StringFormat defaults.
+            // horizontally, while the vertical axis is kept. Center never changes. Any alignment
+            // not listed leaves both axes at the StringFormat defaults.
             bool rtl = System.Globalization.CultureInfo.CurrentCulture.TextInfo.IsRightToLeft;
             
             switch (app.Alignment)

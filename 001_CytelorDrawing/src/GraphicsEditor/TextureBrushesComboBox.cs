@@ -27,8 +27,8 @@ namespace Cytelor.Drawing.GraphicsEditor
         protected override void FillItems()
         {
             Items.AddRange(Enum.GetNames(typeof(WrapMode)));
-            // Removes Clamp, the fifth name; GetBrushes yields the first four modes in the same order so
-            // items and brushes line up.
+            // Removes Clamp, the fifth name; GetBrushes yields the first four modes in the same
+            // order so items and brushes line up.
             Items.RemoveAt((int)WrapMode.Clamp);
         }
 

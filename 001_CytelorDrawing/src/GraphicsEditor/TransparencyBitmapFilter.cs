@@ -6,7 +6,8 @@ namespace Cytelor.Drawing.GraphicsEditor {
 
 	/// <summary>
 	/// Sets each pixel's alpha byte to a linear ramp from 0 to 255 across the bitmap, in the chosen
-	/// direction, and changes the bitmap in place; a bitmap without alpha is changed in a 32bpp ARGB copy.
+	/// direction, and changes the bitmap in place; a bitmap without alpha is changed in a 32bpp
+	/// ARGB copy.
 	/// </summary>
 	public class TransparencyBitmapFilter : BitmapFilter {
 	
