@@ -15,8 +15,7 @@ namespace Cytelor.UI
 		protected string text;
 
 		/// <summary>
-		/// Thumbnails drawn per requested size; they are kept for the item's lifetime and never
-		/// disposed here.
+		/// Thumbnails drawn per requested size; a new size disposes those of the sizes before.
 		/// </summary>
 		Dictionary<Size, Bitmap> bitmapsCache = new Dictionary<Size, Bitmap>();
 
@@ -54,8 +53,8 @@ namespace Cytelor.UI
 		}
 
 		/// <summary>
-		/// The same Bitmap instance comes back for equal sizes, so callers must not dispose or
-		/// change it.
+		/// The same Bitmap instance comes back for equal sizes until another size is asked for,
+		/// so callers must not keep, dispose or change it.
 		/// </summary>
 		public Bitmap ToBitmap(Size size)
 		{
@@ -65,6 +64,10 @@ namespace Cytelor.UI
 			}
 
 			Bitmap result = DrawToBitmap(size);
+			// A bitmap item's own bitmap may stand in the cache; it stays the item's.
+			foreach (Bitmap old in bitmapsCache.Values)
+				if (old != item) old.Dispose();
+			bitmapsCache.Clear();
 			bitmapsCache.Add(size, result);
 
 			return result;

@@ -181,6 +181,11 @@ namespace Cytelor.UI
             }
         }
 
+        public void SetItemChecked ( int index, bool value )
+        {
+            checkedListBox.SetItemChecked ( index, value );
+        }
+
         public event EventHandler CheckedIndicesChanged;
         protected virtual void OnCheckedIndicesChanged ( EventArgs e )
         {

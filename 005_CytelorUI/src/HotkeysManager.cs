@@ -382,9 +382,8 @@ namespace Cytelor.UI
 			hotkeyByKeys.Clear();
 			foreach (Hotkey hk in hotkeys)
 			{
-				// Dictionary.Add throws ArgumentException when two hotkeys give equal KeysSet
-				// keys, so each combination may appear only once.
-				hotkeyByKeys.Add(new KeysSet(hk.Key, hk.Modifiers, hk.MouseButton), hk);
+				// Two hotkeys on one combination share its entry, and the later one fires.
+				hotkeyByKeys[new KeysSet(hk.Key, hk.Modifiers, hk.MouseButton)] = hk;
 			}
 		}
 

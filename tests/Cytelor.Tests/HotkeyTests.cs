@@ -68,6 +68,9 @@ namespace Cytelor.Tests
                     Assert.Same(region, calls[1].Hotkey);
                     Assert.Equal(new System.Drawing.Rectangle(10, 20, 40, 60), calls[1].Region);
                 }
+
+                // Two hotkeys on one combination, as two cleared to no key, are taken and saved.
+                manager.Hotkeys = new Hotkey[] { key, new Hotkey("Again", "AgainTitle", "AgainDescription", Keys.F7, Keys.None) };
             }
             finally
             {

@@ -86,6 +86,16 @@ namespace Cytelor.Tests
                 Label options = new Label();
                 palette.AdditionalOptionsControl = options;
                 Assert.Same(options, palette.AdditionalOptionsControl);
+
+                // An item drawn at a new size, as a resized display draws it, lets go of the
+                // bitmaps drawn at the sizes before, but not of its own bitmap.
+                Bitmap own = new Bitmap(8, 8);
+                BitmapBoardItem item = new BitmapBoardItem(own);
+                Bitmap small = item.ToBitmap(new Size(10, 10));
+                item.ToBitmap(own.Size);
+                item.ToBitmap(new Size(12, 12));
+                Assert.Throws<ArgumentException>(() => small.Width);
+                Assert.Equal(8, own.Width);
             }
         }
 
@@ -103,6 +113,8 @@ namespace Cytelor.Tests
                 StepsBar bar = new StepsBar();
                 form.Controls.Add(bar);
                 form.Show();
+                int clicks = 0;
+                bar.ButtonClick += delegate { clicks++; };
                 bar.Start("a");
                 bar.NavigateTo("b");
                 bar.NavigateTo("c");
@@ -116,6 +128,7 @@ namespace Cytelor.Tests
                 bar.Press(home);
                 Assert.Equal("a", bar.CurrentStep);
                 Assert.Equal(0, bar.CurrentIndex);
+                Assert.Equal(5, clicks);
 
                 // Going to a step already behind drops it from the history, so it is never there twice.
                 bar.NavigateTo("b");

@@ -360,7 +360,7 @@ namespace Cytelor.UI.IuiNavigation
 		/// <summary>
 		/// Occurs when any button is clicked.
 		/// </summary>
-		private event EventHandler<NavigationButtonClickEventArgs> ButtonClick;
+		public event EventHandler<NavigationButtonClickEventArgs> ButtonClick;
 
 		/// <summary>
 		/// Raises the ButtonClick event.
