@@ -153,7 +153,9 @@ namespace Cytelor.Drawing.Publish
                 return null;
             }
 
-            Uri uri = new Uri(this.target);
+            // The target is a folder, so it ends in a slash, whether typed with one or not, and
+            // names resolve inside it.
+            Uri uri = new Uri(this.target.TrimEnd('/') + "/");
             if (uri.Scheme != Uri.UriSchemeFtp)
             {
                 return null;
@@ -181,9 +183,8 @@ namespace Cytelor.Drawing.Publish
             Uri imagesFolderUri;
             if (this.imagesInSeparateFolder)
             {
-                // The folder name resolves relative to the target URI, so whether it lands inside
-                // the target or beside it depends on the target ending in a slash. The trailing
-                // slash makes file names resolve inside the folder.
+                // The folder name resolves relative to the target URI, inside the target. The
+                // trailing slash makes file names resolve inside the folder.
                 imagesFolderUri = new Uri(uri, this.imagesFolder + "/");
             }
             else
@@ -219,8 +220,7 @@ namespace Cytelor.Drawing.Publish
 
             if (a.CreateImagesFolder)
             {
-                // Creating a folder that already exists makes GetResponse throw, which ends the
-                // publish.
+                // A folder that already exists, from an earlier publish, is used as it is.
                 CreateFolder(a.Request, a.ImagesPath);
             }
 
@@ -300,8 +300,18 @@ namespace Cytelor.Drawing.Publish
             request.Credentials = parent.Credentials;
             request.Proxy = parent.Proxy;
             request.Method = WebRequestMethods.Ftp.MakeDirectory;
-            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+            try
+            {
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                    return response.StatusCode;
+            }
+            catch (WebException ex) when (ex.Response is FtpWebResponse response && response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+            {
+                // 550: the folder can't be made, most often because it is there already; were it
+                // missing, the uploads into it fail.
+                response.Close();
                 return response.StatusCode;
+            }
         }
     }
 }

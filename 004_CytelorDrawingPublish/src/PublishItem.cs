@@ -86,10 +86,12 @@ namespace Cytelor.Drawing.Publish
         {
             get
             {
-                // Created lazily on first read, so this getter never returns null.
+                // Created lazily on first read, so this getter never returns null, and tied to this
+                // item's formatted name as the setter ties it.
                 if (thumbnail == null)
                 {
                     thumbnail = new ThumbnailPublishItem();
+                    thumbnail.ParentName = formattedName;
                 }
                 return thumbnail;
             }

@@ -95,6 +95,9 @@ namespace Cytelor.Drawing.Publish
             var encoder = DrawingEncoder.EncoderFromString(Properties.Settings.Default.PublishEncoder);
             var tEncoder = DrawingEncoder.EncoderFromString(Properties.Settings.Default.PublishThumbnailEncoder);
 
+            // The items and rows of earlier drawings go, so FillListView selects the first new one.
+            items.Clear();
+            checkedList.Items.Clear();
             for (int i = 0; i < drawings.Length; i++) {
                 var p = new PublishItem();
                 p.Index = i;
@@ -391,7 +394,12 @@ namespace Cytelor.Drawing.Publish
         private void nameTextBox_Leave(object sender, EventArgs e) {
             if (selectedItem != null) {
                 selectedItem.ApplyNameFormat(nameTextBox.Text, drawings);
-                FillListView();
+                // The label is updated in place, as applyNameLinkLabel_LinkClicked does, so the
+                // user's check choices stay. Mono's list drops a replaced row's check, so it is
+                // set again.
+                bool isChecked = checkedList.CheckedIndices.Contains(selectedIndex);
+                checkedList.Items[selectedIndex] = selectedItem.FormattedName;
+                checkedList.SetItemChecked(selectedIndex, isChecked);
             }
         }
 
@@ -406,8 +414,11 @@ namespace Cytelor.Drawing.Publish
 
                 // Labels are updated in place instead of calling FillListView, because
                 // FillListView re-checks every row and would discard the user's check choices.
+                // Mono's list drops a replaced row's check, so it is set again.
                 for (int i = 0; i < items.Count; i++) {
+                    bool isChecked = checkedList.CheckedIndices.Contains(i);
                     checkedList.Items[i] = items[i].FormattedName;
+                    checkedList.SetItemChecked(i, isChecked);
                 }
             }
         }

@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Cytelor.UI;
 using Xunit;
@@ -87,6 +90,28 @@ namespace Cytelor.Drawing.Publish.Tests
             Assert.Equal(1, list.SelectedIndex);
             Assert.Same(editor.Items[1], editor.SelectedItem);
 
+            // A name edited and left keeps the check the user took off another row.
+            CheckedListBox rows = Kit.Find<CheckedListBox>(list, "checkedListBox");
+            rows.SetItemChecked(0, false);
+            TextBox name = Kit.Find<TextBox>(editor, "nameTextBox");
+            name.Text = "renamed1";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { EventArgs.Empty });
+            Assert.Equal("renamed1", list.Items[1]);
+            Assert.Equal(new[] { 1 }, editor.CheckedIndices);
+            // So does the name given to every row.
+            rows.SetItemChecked(0, true);
+            rows.SetItemChecked(1, false);
+            LinkLabel applyName = Kit.Find<LinkLabel>(editor, "applyNameLinkLabel");
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(applyName, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+            Assert.Equal("renamed0", list.Items[0]);
+            Assert.Equal(new[] { 0 }, editor.CheckedIndices);
+
+            // Other drawings take the place of the first ones.
+            editor.Drawigns = new[] { Kit.MakeDrawing(new Size(60, 40), Color.Green, "third") };
+            Assert.Single(editor.Items);
+            Assert.Single(list.Items);
+            Assert.Same(editor.Items[0], editor.SelectedItem);
+
             int changes = 0;
             editor.IsValidChanged += delegate { changes++; };
             list.Checked = false;
@@ -104,6 +129,11 @@ namespace Cytelor.Drawing.Publish.Tests
             item.Thumbnail = thumbnail;
             Assert.Same(thumbnail, item.Thumbnail);
             Assert.Equal("img0.thumbnail.gif", thumbnail.GetFileName());
+
+            // A thumbnail first read after the name was formatted takes that name as well.
+            PublishItem named = new PublishItem();
+            named.FormattedName = "img1";
+            Assert.Equal("img1.thumbnail.gif", named.Thumbnail.GetFileName());
         }
     }
 }

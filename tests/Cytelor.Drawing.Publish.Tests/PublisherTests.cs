@@ -84,6 +84,15 @@ namespace Cytelor.Drawing.Publish.Tests
             Assert.Equal(new Size(90, 120), Kit.ImageSize(Path.Combine(uploaded, settings.FtpPublisherImagesFolder, "img1.gif")));
             Assert.Equal(new Size(160, 160), Kit.ImageSize(Path.Combine(uploaded, settings.FtpPublisherThumbnailsFolder, "img0.thumbnail.gif")));
             Assert.Equal(new Size(160, 160), Kit.ImageSize(Path.Combine(uploaded, settings.FtpPublisherThumbnailsFolder, "img1.thumbnail.gif")));
+
+            // Published again, with the target typed without its closing slash: the folders are
+            // there already, and the files go into them once more.
+            File.Delete(Path.Combine(uploaded, settings.FtpPublisherImagesFolder, "img0.gif"));
+            settings.FtpPublisherTarget = settings.FtpPublisherTarget.TrimEnd('/');
+            publisher = new FtpPublisher();
+            publisher.Items = Kit.MakeItems(true);
+            Assert.Equal("Completed. 4 files copied", Kit.Run(publisher).Last());
+            Assert.Equal(new Size(120, 90), Kit.ImageSize(Path.Combine(uploaded, settings.FtpPublisherImagesFolder, "img0.gif")));
         }
 
         [Fact]
