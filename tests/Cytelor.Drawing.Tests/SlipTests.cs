@@ -255,6 +255,31 @@ namespace Cytelor.Drawing.Tests
             callout.Move(100, 50);
             callout.ScaleTo(120, 80);
             Assert.Equal(new RectangleF(100, 50, 120, 80), callout.Rectangle);
+
+            // A tail point right of the box and a little above its centre joins the right edge,
+            // and keeps its place on the box when the callout is resized.
+            CalloutTool tail = new CalloutTool();
+            tail.Rectangle = new RectangleF(20, 20, 100, 100);
+            tail.Points = new PointF[] { new PointF(130, 30) };
+            tail.Render();
+            using (Bitmap b = Filled(200, 200, Color.White))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                    tail.Draw(g, 1);
+                Assert.True(b.GetPixel(125, 50).R < 128, "the tail does not start at the right edge");
+            }
+            tail.ScaleTo(220, 200);
+            Assert.Equal(new PointF(240, 40), tail.Points[0]);
+        }
+
+        [Fact]
+        public void ShapeFitsBeforeItsAppearanceIsReadAndDrawsItselfToABitmapAwayFromTheOrigin()
+        {
+            RectangleTool rectangle = new RectangleTool();
+            rectangle.FitTo(new RectangleF(50, 40, 20, 10));
+            ((ShapeToolAppearance)rectangle.Appearance).Brush = new SolidBrush(Color.Black);
+            using (Bitmap b = rectangle.DrawToBitmap(1f))
+                Assert.Equal(Color.Black.ToArgb(), b.GetPixel(10, 5).ToArgb());
         }
 
         [Fact]
@@ -303,6 +328,10 @@ namespace Cytelor.Drawing.Tests
             ((TextToolAppearance)large.Appearance).Font = new Font(FontFamily.GenericSansSerif, 20f);
             Assert.Null(new ToolsGroup(new Tool[] { small, large }).Appearance);
             Assert.NotNull(new ToolsGroup(new Tool[] { small, new TextTool() }).Appearance);
+
+            // The docker's shared editor, once disposed with the window that held it, is made anew.
+            a.Appearance.GetEditor().Dispose();
+            Assert.False(a.Appearance.GetEditor().IsDisposed);
         }
 
         class DragEditor : GraphicsEditor.GraphicsEditor

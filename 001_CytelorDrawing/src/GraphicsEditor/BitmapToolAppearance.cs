@@ -55,7 +55,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 		static ToolAppearanceEditor editor = null;
 		public override ToolAppearanceEditor GetEditor()
 		{
-			if (editor == null) editor = new BitmapToolAppearanceEditor(this);
+			if (editor == null || editor.IsDisposed) editor = new BitmapToolAppearanceEditor(this);
 			else if (editor.Appearance != this) editor.Appearance = this;
 			return editor;
 		}

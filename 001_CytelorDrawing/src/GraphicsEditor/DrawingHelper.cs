@@ -12,8 +12,8 @@ namespace Cytelor.Drawing.GraphicsEditor
 		/// </summary>
 		public static void DrawShadow(Graphics g, Bitmap bmp, Rectangle bounds)
 		{
-			Bitmap mask = GetMask(bmp, Color.Black);
-			g.DrawImage(mask, new Rectangle(bounds.Left + bounds.Width / 10, bounds.Top + bounds.Height / 10, bounds.Width, bounds.Height));
+			using (Bitmap mask = GetMask(bmp, Color.Black))
+				g.DrawImage(mask, new Rectangle(bounds.Left + bounds.Width / 10, bounds.Top + bounds.Height / 10, bounds.Width, bounds.Height));
 		}
 
 		/// <summary>
@@ -22,8 +22,8 @@ namespace Cytelor.Drawing.GraphicsEditor
 		/// </summary>
 		public static void DrawGlow(Graphics g, Bitmap bmp, Rectangle bounds)
 		{
-			Bitmap mask = GetMask(bmp, Color.White);
-			g.DrawImage(mask, new Rectangle(bounds.Left - bounds.Width / 10, bounds.Top - bounds.Height / 10, bounds.Width + bounds.Width / 5, bounds.Height + bounds.Height / 5));
+			using (Bitmap mask = GetMask(bmp, Color.White))
+				g.DrawImage(mask, new Rectangle(bounds.Left - bounds.Width / 10, bounds.Top - bounds.Height / 10, bounds.Width + bounds.Width / 5, bounds.Height + bounds.Height / 5));
 		}
 
 		/// <summary>

@@ -78,7 +78,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 
         public override ToolAppearanceEditor GetEditor()
         {
-            if (editor == null)
+            if (editor == null || editor.IsDisposed)
             {
                 editor = new ShapeToolAppearanceEditor(this);
             }

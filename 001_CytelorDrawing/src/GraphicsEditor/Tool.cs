@@ -453,6 +453,8 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				g_bitmap.SmoothingMode = SmoothingMode.HighQuality;
 				g_bitmap.TextRenderingHint = TextRenderingHint.AntiAlias;
 
+				// Translate to paint everything from point (0; 0); Draw scales after this.
+				g_bitmap.TranslateTransform(-bounds.X * scale, -bounds.Y * scale);
 				// Draw with scale.
 				Draw(g_bitmap, scale);
 			}
@@ -969,7 +971,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 		#region Fitting
 		public override float FitTo(RectangleF rect) {
 			float scale = base.FitTo(rect);
-			ShapeToolAppearance temp = ((ShapeToolAppearance)(appearance));
+			ShapeToolAppearance temp = ((ShapeToolAppearance)(Appearance));
 			// Pen width is scaled with the shape so outlines keep their relative thickness; FitTo
 			// called repeatedly compounds this.
 			temp.Pen.Width *= scale;
@@ -1325,7 +1327,7 @@ namespace Cytelor.Drawing.GraphicsEditor {
 				point_connect.X -= center.X;
 				point_connect.Y -= center.Y;
 				// Calculate corner.
-				float a = render_bounds.Height / render_bounds.Width * point_connect.X, b = render_bounds.Height / render_bounds.Width * (render_bounds.Width / 2 - point_connect.X);
+				float a = render_bounds.Height / render_bounds.Width * point_connect.X, b = render_bounds.Height / render_bounds.Width * -point_connect.X;
 				// A point below line a and above line b is treated as lying off the left side;
 				// below a but not above b is treated as lying off the bottom.
 				if (point_connect.Y > a) {
@@ -1449,11 +1451,10 @@ namespace Cytelor.Drawing.GraphicsEditor {
 			Rectangle = new RectangleF(bounds.Left + (rectangle.Left - rect.Left) * scaleX, bounds.Top + (rectangle.Top - rect.Top) * scaleY, rectangle.Width * scaleX, rectangle.Height * scaleY);
 			// Scale each point.
 			for (int i = 0; i < points.Length; i++) {
-				// Points are multiplied in absolute coordinates, with no offset from the bounds
-				// origin, so a scaled callout whose bounds are not at the origin moves its tail
-				// points by their distance from the origin as well.
-				points[i].X *= scaleX;
-				points[i].Y *= scaleY;
+				// Points are scaled from the bounds origin, as the rectangle is, so the tail keeps
+				// its place on the callout.
+				points[i].X = bounds.Left + (points[i].X - rect.Left) * scaleX;
+				points[i].Y = bounds.Top + (points[i].Y - rect.Top) * scaleY;
 			}
 		}
 

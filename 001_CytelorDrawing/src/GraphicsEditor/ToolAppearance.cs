@@ -88,7 +88,7 @@ namespace Cytelor.Drawing.GraphicsEditor
 		/// </summary>
 		public virtual ToolAppearanceEditor GetEditor()
 		{
-			if (editor == null)
+			if (editor == null || editor.IsDisposed)
 				editor = new ToolAppearanceEditor(this);
 			else if (editor.Appearance != this)
 				editor.Appearance = this;
