@@ -395,11 +395,8 @@ namespace Cytelor.Drawing.Publish
             if (selectedItem != null) {
                 selectedItem.ApplyNameFormat(nameTextBox.Text, drawings);
                 // The label is updated in place, as applyNameLinkLabel_LinkClicked does, so the
-                // user's check choices stay. Mono's list drops a replaced row's check, so it is
-                // set again.
-                bool isChecked = checkedList.CheckedIndices.Contains(selectedIndex);
-                checkedList.Items[selectedIndex] = selectedItem.FormattedName;
-                checkedList.SetItemChecked(selectedIndex, isChecked);
+                // user's check choices stay.
+                checkedList.SetItem(selectedIndex, selectedItem.FormattedName);
             }
         }
 
@@ -414,11 +411,8 @@ namespace Cytelor.Drawing.Publish
 
                 // Labels are updated in place instead of calling FillListView, because
                 // FillListView re-checks every row and would discard the user's check choices.
-                // Mono's list drops a replaced row's check, so it is set again.
                 for (int i = 0; i < items.Count; i++) {
-                    bool isChecked = checkedList.CheckedIndices.Contains(i);
-                    checkedList.Items[i] = items[i].FormattedName;
-                    checkedList.SetItemChecked(i, isChecked);
+                    checkedList.SetItem(i, items[i].FormattedName);
                 }
             }
         }

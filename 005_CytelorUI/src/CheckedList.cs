@@ -181,9 +181,15 @@ namespace Cytelor.UI
             }
         }
 
-        public void SetItemChecked ( int index, bool value )
+        /// <summary>
+        /// Replaces the item at index and keeps its check, which Mono's CheckedListBox drops when
+        /// an item is replaced.
+        /// </summary>
+        public void SetItem ( int index, object value )
         {
-            checkedListBox.SetItemChecked ( index, value );
+            bool isChecked = checkedListBox.GetItemChecked ( index );
+            checkedListBox.Items [ index ] = value;
+            checkedListBox.SetItemChecked ( index, isChecked );
         }
 
         public event EventHandler CheckedIndicesChanged;

@@ -69,7 +69,7 @@ namespace Cytelor.Tests
                     Assert.Equal(new System.Drawing.Rectangle(10, 20, 40, 60), calls[1].Region);
                 }
 
-                // Two hotkeys on one combination, as two cleared to no key, are taken and saved.
+                // Two hotkeys on one combination, as two cleared to no key, are taken without a throw.
                 manager.Hotkeys = new Hotkey[] { key, new Hotkey("Again", "AgainTitle", "AgainDescription", Keys.F7, Keys.None) };
             }
             finally
